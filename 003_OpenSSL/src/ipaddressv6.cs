@@ -1,0 +1,53 @@
+using System.Runtime.InteropServices;
+using System;
+
+namespace OpenSSL
+{
+	public   class IpAddressV6  : IDisposable
+	{
+		public unsafe sockaddr_in6* m_addr;
+
+		unsafe public IpAddressV6()
+		{
+			sockaddr_in6* po3 = (sockaddr_in6*)Module1.@new((uint)28);
+			this.m_addr = po3;
+			// Zeroes the whole buffer so fields never set later read as zero.
+			Module1.memset(this.m_addr, 0, (uint)28);
+		}
+
+		 ~IpAddressV6()
+		{
+			this.Dispose(false);
+		}
+
+		private void DisposeManaged()
+		{
+			this.FreeNative();
+		}
+
+		private unsafe void FreeNative()
+		{
+			Module1.delete(this.m_addr, (uint)28);
+		}
+
+		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			if (disposing)
+			{
+				this.DisposeManaged();
+			}
+			else
+			{
+				this.FreeNative();
+			}
+		}
+
+		public   void Dispose()
+		{
+			this.Dispose(true);
+			// Keeps the finalizer from freeing the same native buffer a second time.
+			GC.SuppressFinalize(this);
+		}
+	}
+}
