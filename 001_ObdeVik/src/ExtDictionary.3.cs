@@ -116,7 +116,7 @@ namespace ObdeVik
         public static void AddToFileDictionary(this Dictionary<string, string> dic, string fileName)
         {
             if (dic != null)
-                dic.Add(Application.StartupPath + @"\" + fileName, FileIO.PATH_STORE + fileName);
+                dic.Add(System.IO.Path.Combine(Application.StartupPath, fileName), FileIO.PATH_STORE + fileName);
         }
 
 

@@ -1,0 +1,3 @@
+// Namespaces that files name in their using directives.
+namespace ObdeVik.Intern { }
+namespace Extension { }

@@ -1,0 +1,48 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml;
+using Xunit;
+
+namespace ObdeVik.Tests
+{
+    public class XmlIOTests
+    {
+        const string Env = "<envelope-service-out xmlns=\"urn:schema-smgw:hgp-3-0\">{0}</envelope-service-out>";
+
+        [Fact]
+        public void AuditRecordsAreKeyedByIdWithChildrenInOrderAndEmptyOnesKept()
+        {
+            string xml = string.Format(Env,
+                "<audit-record id=\"12\"><source>system</source><level>2</level><event-id>7</event-id><subject/><user>u</user>" +
+                "<audit-time>2026-12-01T10:00:00Z</audit-time><message>m</message><x/><description>d</description><signature/></audit-record>" +
+                "<audit-record id=\"11\"><source>system</source></audit-record>");
+            Dictionary<int, Dictionary<string, string>> nodes = XmlIO.GetXmlNodeListByName(xml, "audit-record");
+            Assert.Equal(new[] { 12, 11 }, nodes.Keys.ToArray());
+            Assert.Equal(new[] { "system", "2", "7", "", "u", "2026-12-01T10:00:00Z", "m", "", "d", "" }, nodes[12].Values.ToArray());
+        }
+
+        [Fact]
+        public void NodesWithoutIdAreNumberedAndRepeatedChildrenGetASuffix()
+        {
+            string xml = string.Format(Env, "<lmn-sensor><lmn-id>a</lmn-id></lmn-sensor><lmn-sensor><lmn-id>b</lmn-id><lmn-id>c</lmn-id></lmn-sensor>");
+            Dictionary<int, Dictionary<string, string>> nodes = XmlIO.GetXmlNodeListByName(xml, "lmn-sensor");
+            Assert.Equal("a", nodes[0]["lmn-id"]);
+            Assert.Equal("c", nodes[1]["lmn-id1"]);
+            Assert.Empty(XmlIO.GetXmlNodeListByName("<broken", "lmn-sensor"));
+        }
+
+        [Fact]
+        public void MeasurementRecordFlattensToPathsAndJoinsRepeats()
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml("<measurement-record><idx>5</idx><status><meter>1</meter><smgw>2</smgw></status>" +
+                "<measurement-entry><obis-id><decimal>1-0:1.8.0*255</decimal></obis-id><value>42</value></measurement-entry>" +
+                "<measurement-entry><value>43</value></measurement-entry></measurement-record>");
+            Dictionary<string, string> dic = doc.DocumentElement.ToChildDictionary(false);
+            Assert.Equal("5", dic["idx"]);
+            Assert.Equal("2", dic["status/smgw"]);
+            Assert.Equal("1-0:1.8.0*255", dic["measurement-entry/obis-id/decimal"]);
+            Assert.Equal("42|43", dic["measurement-entry/value"]);
+        }
+    }
+}
