@@ -1044,14 +1044,14 @@ namespace ObdeVik
             else if (tableType == tables.options)
             {
                 values.SetValue("0", (int)colOptions.id);
-                values.SetValue("192.168.168.168", (int)colOptions.ipaddress);
+                values.SetValue("192.168.168.168", (int)colOptions.smgwip);
                 if (appname == "true")
-                    values.SetValue("5555", (int)colOptions.port);
+                    values.SetValue("5555", (int)colOptions.smgwport);
                 else
-                    values.SetValue("5556", (int)colOptions.port);
+                    values.SetValue("5556", (int)colOptions.smgwport);
                 values.SetValue("", (int)colOptions.mdmid);
                 values.SetValue("", (int)colOptions.digest);
-                values.SetValue("60", (int)colOptions.readtimeout);
+                values.SetValue("60", (int)colOptions.tlstimeout);
                 values.SetValue("true", (int)colOptions.usessl);
                 values.SetValue("100", 7);
                 values.SetValue("false", (int)colOptions.usesocks);
@@ -1066,38 +1066,38 @@ namespace ObdeVik
             else if (tableType == tables.log)
             {
                 values.SetValue("100", (int)colLog.id);
-                values.SetValue("100", (int)colLog.date);
-                values.SetValue("100", (int)colLog.name);
-                values.SetValue("100", (int)colLog.port);
-                values.SetValue("100", (int)colLog.destination);
-                values.SetValue("100", (int)colLog.packet);
+                values.SetValue("100", (int)colLog.level);
+                values.SetValue("100", (int)colLog.eventid);
+                values.SetValue("100", (int)colLog.subject);
+                values.SetValue("100", (int)colLog.user);
+                values.SetValue("100", (int)colLog.audittime);
                 values.SetValue("100", (int)colLog.source);
-                values.SetValue("100", (int)colLog.ipaddress);
+                values.SetValue("100", (int)colLog.reference);
                 values.SetValue("100", (int)colLog.message);
-                values.SetValue("100", (int)colLog.xdlms);
-                values.SetValue("100", (int)colLog.access);
-                values.SetValue("100", (int)colLog.script);
+                values.SetValue("100", (int)colLog.description);
+                values.SetValue("100", (int)colLog.signature);
+                values.SetValue("100", (int)colLog.timestamp);
 
                 AddTableRow(tableType, additionalName, values);
             }
             else if (tableType == tables.meters)
             {
                 values.SetValue("100", (int)colMeters.id);
-                values.SetValue("100", (int)colMeters.date);
-                values.SetValue("100", (int)colMeters.manufacturer);
-                values.SetValue("100", (int)colMeters.type);
-                values.SetValue("100", (int)colMeters.year);
-                values.SetValue("100", (int)colMeters.operatorcode);
-                values.SetValue("100", (int)colMeters.meterid);
-                values.SetValue("100", (int)colMeters.mrid);
-                values.SetValue("100", (int)colMeters.address);
-                values.SetValue("100", (int)colMeters.firmware);
-                values.SetValue("100", (int)colMeters.sspin);
-                values.SetValue("100", (int)colMeters.tassecret);
-                values.SetValue("100", (int)colMeters.rtsseed);
-                values.SetValue("100", (int)colMeters.tas);
-                values.SetValue("100", (int)colMeters.rts);
-                values.SetValue("100", (int)colMeters.psk);
+                values.SetValue("100", (int)colMeters.source);
+                values.SetValue("100", (int)colMeters.status_meter);
+                values.SetValue("100", (int)colMeters.status_smgw);
+                values.SetValue("100", (int)colMeters.status_ptb);
+                values.SetValue("100", (int)colMeters.signature);
+                values.SetValue("100", (int)colMeters.timestamp_rt);
+                values.SetValue("100", (int)colMeters.timestamp_tt);
+                values.SetValue("100", (int)colMeters.obisid);
+                values.SetValue("100", (int)colMeters.value);
+                values.SetValue("100", (int)colMeters.scaler);
+                values.SetValue("100", (int)colMeters.unit);
+                values.SetValue("100", (int)colMeters.timestamp_mt);
+                values.SetValue("100", (int)colMeters.time_rt);
+                values.SetValue("100", (int)colMeters.time_tt);
+                values.SetValue("100", (int)colMeters.time_mt);
                 AddTableRow(tableType, additionalName, values);
             }
             else if (tableType == tables.graph)
@@ -1106,149 +1106,149 @@ namespace ObdeVik
                 // overwrites every column it lists before AddTableRow copies the values into
                 // parameters.
                 values.SetValue("0", (int)colGraph.id);
-                values.SetValue("ssin", (int)colGraph.logtext);
-                values.SetValue("false", (int)colGraph.calibration);
-                values.SetValue("30", (int)colGraph.graphtimeout);
-                values.SetValue("message", (int)colGraph.filtercolumn);
-                values.SetValue("rat", (int)colGraph.filtertext);
-                values.SetValue("10000", (int)colGraph.graphheight);
-                values.SetValue("points + line", (int)colGraph.draw);
-                values.SetValue(appname, (int)colGraph.logging);
-                values.SetValue("audittime", (int)colGraph.timerowname);
-                values.SetValue("message", (int)colGraph.vrowname);
-                values.SetValue("1", (int)colGraph.vleft);
-                values.SetValue("Number", (int)colGraph.vrowtype);
-                values.SetValue("rssi", (int)colGraph.vrowname0);
-                values.SetValue("4", (int)colGraph.vup);
-                values.SetValue("0", (int)colGraph.vmin);
-                values.SetValue("manual", (int)colGraph.vscale);
+                values.SetValue("ssin", (int)colGraph.predefined);
+                values.SetValue("false", (int)colGraph.s3d);
+                values.SetValue("30", (int)colGraph.s3dangle);
+                values.SetValue("message", (int)colGraph.scolumn);
+                values.SetValue("rat", (int)colGraph.skeyword);
+                values.SetValue("10000", (int)colGraph.smaxpoints);
+                values.SetValue("points + line", (int)colGraph.stype);
+                values.SetValue(appname, (int)colGraph.visible);
+                values.SetValue("audittime", (int)colGraph.xcolumn);
+                values.SetValue("message", (int)colGraph.ycolumn);
+                values.SetValue("1", (int)colGraph.yinterval);
+                values.SetValue("Number", (int)colGraph.yivtype);
+                values.SetValue("rssi", (int)colGraph.ykeyword);
+                values.SetValue("4", (int)colGraph.ymaximum);
+                values.SetValue("0", (int)colGraph.yminimum);
+                values.SetValue("manual", (int)colGraph.yzoom);
                 AddTableRow(tableType, additionalName, values);
                 values.SetValue("1", (int)colGraph.id);
-                values.SetValue("rssi", (int)colGraph.logtext);
-                values.SetValue("false", (int)colGraph.calibration);
-                values.SetValue("30", (int)colGraph.graphtimeout);
-                values.SetValue("message", (int)colGraph.filtercolumn);
-                values.SetValue("rat", (int)colGraph.filtertext);
-                values.SetValue("10000", (int)colGraph.graphheight);
-                values.SetValue("points + line", (int)colGraph.draw);
-                values.SetValue(appname, (int)colGraph.logging);
-                values.SetValue("audittime", (int)colGraph.timerowname);
-                values.SetValue("message", (int)colGraph.vrowname);
-                values.SetValue("10", (int)colGraph.vleft);
-                values.SetValue("Number", (int)colGraph.vrowtype);
-                values.SetValue("rssi", (int)colGraph.vrowname0);
-                values.SetValue("-30", (int)colGraph.vup);
-                values.SetValue("-90", (int)colGraph.vmin);
-                values.SetValue("manual", (int)colGraph.vscale);
+                values.SetValue("rssi", (int)colGraph.predefined);
+                values.SetValue("false", (int)colGraph.s3d);
+                values.SetValue("30", (int)colGraph.s3dangle);
+                values.SetValue("message", (int)colGraph.scolumn);
+                values.SetValue("rat", (int)colGraph.skeyword);
+                values.SetValue("10000", (int)colGraph.smaxpoints);
+                values.SetValue("points + line", (int)colGraph.stype);
+                values.SetValue(appname, (int)colGraph.visible);
+                values.SetValue("audittime", (int)colGraph.xcolumn);
+                values.SetValue("message", (int)colGraph.ycolumn);
+                values.SetValue("10", (int)colGraph.yinterval);
+                values.SetValue("Number", (int)colGraph.yivtype);
+                values.SetValue("rssi", (int)colGraph.ykeyword);
+                values.SetValue("-30", (int)colGraph.ymaximum);
+                values.SetValue("-90", (int)colGraph.yminimum);
+                values.SetValue("manual", (int)colGraph.yzoom);
                 AddTableRow(tableType, additionalName, values);
                 values.SetValue("2", (int)colGraph.id);
-                values.SetValue("error", (int)colGraph.logtext);
-                values.SetValue("false", (int)colGraph.calibration);
-                values.SetValue("30", (int)colGraph.graphtimeout);
-                values.SetValue("eventid", (int)colGraph.filtercolumn);
-                values.SetValue("all", (int)colGraph.filtertext);
-                values.SetValue("10000", (int)colGraph.graphheight);
-                values.SetValue("points", (int)colGraph.draw);
-                values.SetValue("true", (int)colGraph.logging);
-                values.SetValue("audittime", (int)colGraph.timerowname);
-                values.SetValue("level", (int)colGraph.vrowname);
-                values.SetValue("1", (int)colGraph.vleft);
-                values.SetValue("String", (int)colGraph.vrowtype);
-                values.SetValue("error", (int)colGraph.vrowname0);
-                values.SetValue("n. def", (int)colGraph.vup);
-                values.SetValue("n. def", (int)colGraph.vmin);
-                values.SetValue("auto", (int)colGraph.vscale);
+                values.SetValue("error", (int)colGraph.predefined);
+                values.SetValue("false", (int)colGraph.s3d);
+                values.SetValue("30", (int)colGraph.s3dangle);
+                values.SetValue("eventid", (int)colGraph.scolumn);
+                values.SetValue("all", (int)colGraph.skeyword);
+                values.SetValue("10000", (int)colGraph.smaxpoints);
+                values.SetValue("points", (int)colGraph.stype);
+                values.SetValue("true", (int)colGraph.visible);
+                values.SetValue("audittime", (int)colGraph.xcolumn);
+                values.SetValue("level", (int)colGraph.ycolumn);
+                values.SetValue("1", (int)colGraph.yinterval);
+                values.SetValue("String", (int)colGraph.yivtype);
+                values.SetValue("error", (int)colGraph.ykeyword);
+                values.SetValue("n. def", (int)colGraph.ymaximum);
+                values.SetValue("n. def", (int)colGraph.yminimum);
+                values.SetValue("auto", (int)colGraph.yzoom);
                 AddTableRow(tableType, additionalName, values);
                 values.SetValue("3", (int)colGraph.id);
-                values.SetValue("push", (int)colGraph.logtext);
-                values.SetValue("false", (int)colGraph.calibration);
-                values.SetValue("30", (int)colGraph.graphtimeout);
-                values.SetValue("eventid", (int)colGraph.filtercolumn);
-                values.SetValue("Meter.Push", (int)colGraph.filtertext);
-                values.SetValue("10000", (int)colGraph.graphheight);
-                values.SetValue("points", (int)colGraph.draw);
-                values.SetValue(appname, (int)colGraph.logging);
-                values.SetValue("audittime", (int)colGraph.timerowname);
-                values.SetValue("level", (int)colGraph.vrowname);
-                values.SetValue("1", (int)colGraph.vleft);
-                values.SetValue("String", (int)colGraph.vrowtype);
-                values.SetValue("all", (int)colGraph.vrowname0);
-                values.SetValue("n. def", (int)colGraph.vup);
-                values.SetValue("n. def", (int)colGraph.vmin);
-                values.SetValue("auto", (int)colGraph.vscale);
+                values.SetValue("push", (int)colGraph.predefined);
+                values.SetValue("false", (int)colGraph.s3d);
+                values.SetValue("30", (int)colGraph.s3dangle);
+                values.SetValue("eventid", (int)colGraph.scolumn);
+                values.SetValue("Meter.Push", (int)colGraph.skeyword);
+                values.SetValue("10000", (int)colGraph.smaxpoints);
+                values.SetValue("points", (int)colGraph.stype);
+                values.SetValue(appname, (int)colGraph.visible);
+                values.SetValue("audittime", (int)colGraph.xcolumn);
+                values.SetValue("level", (int)colGraph.ycolumn);
+                values.SetValue("1", (int)colGraph.yinterval);
+                values.SetValue("String", (int)colGraph.yivtype);
+                values.SetValue("all", (int)colGraph.ykeyword);
+                values.SetValue("n. def", (int)colGraph.ymaximum);
+                values.SetValue("n. def", (int)colGraph.yminimum);
+                values.SetValue("auto", (int)colGraph.yzoom);
                 AddTableRow(tableType, additionalName, values);
                 // Rows 4 to 7 are identical except for their id.
                 values.SetValue("4", (int)colGraph.id);
-                values.SetValue("custom", (int)colGraph.logtext);
-                values.SetValue("false", (int)colGraph.calibration);
-                values.SetValue("30", (int)colGraph.graphtimeout);
-                values.SetValue("obisid", (int)colGraph.filtercolumn);
-                values.SetValue("all", (int)colGraph.filtertext);
-                values.SetValue("10000", (int)colGraph.graphheight);
-                values.SetValue("points + line", (int)colGraph.draw);
-                values.SetValue("true", (int)colGraph.logging);
-                values.SetValue("recordingtime", (int)colGraph.timerowname);
-                values.SetValue("value", (int)colGraph.vrowname);
-                values.SetValue("1", (int)colGraph.vleft);
-                values.SetValue("Number", (int)colGraph.vrowtype);
-                values.SetValue("all", (int)colGraph.vrowname0);
-                values.SetValue("n. def", (int)colGraph.vup);
-                values.SetValue("n. def", (int)colGraph.vmin);
-                values.SetValue("auto", (int)colGraph.vscale);
+                values.SetValue("custom", (int)colGraph.predefined);
+                values.SetValue("false", (int)colGraph.s3d);
+                values.SetValue("30", (int)colGraph.s3dangle);
+                values.SetValue("obisid", (int)colGraph.scolumn);
+                values.SetValue("all", (int)colGraph.skeyword);
+                values.SetValue("10000", (int)colGraph.smaxpoints);
+                values.SetValue("points + line", (int)colGraph.stype);
+                values.SetValue("true", (int)colGraph.visible);
+                values.SetValue("timestamp_rt", (int)colGraph.xcolumn);
+                values.SetValue("value", (int)colGraph.ycolumn);
+                values.SetValue("1", (int)colGraph.yinterval);
+                values.SetValue("Number", (int)colGraph.yivtype);
+                values.SetValue("all", (int)colGraph.ykeyword);
+                values.SetValue("n. def", (int)colGraph.ymaximum);
+                values.SetValue("n. def", (int)colGraph.yminimum);
+                values.SetValue("auto", (int)colGraph.yzoom);
                 AddTableRow(tableType, additionalName, values);
                 values.SetValue("5", (int)colGraph.id);
-                values.SetValue("custom", (int)colGraph.logtext);
-                values.SetValue("false", (int)colGraph.calibration);
-                values.SetValue("30", (int)colGraph.graphtimeout);
-                values.SetValue("obisid", (int)colGraph.filtercolumn);
-                values.SetValue("all", (int)colGraph.filtertext);
-                values.SetValue("10000", (int)colGraph.graphheight);
-                values.SetValue("points + line", (int)colGraph.draw);
-                values.SetValue("true", (int)colGraph.logging);
-                values.SetValue("recordingtime", (int)colGraph.timerowname);
-                values.SetValue("value", (int)colGraph.vrowname);
-                values.SetValue("1", (int)colGraph.vleft);
-                values.SetValue("Number", (int)colGraph.vrowtype);
-                values.SetValue("all", (int)colGraph.vrowname0);
-                values.SetValue("n. def", (int)colGraph.vup);
-                values.SetValue("n. def", (int)colGraph.vmin);
-                values.SetValue("auto", (int)colGraph.vscale);
+                values.SetValue("custom", (int)colGraph.predefined);
+                values.SetValue("false", (int)colGraph.s3d);
+                values.SetValue("30", (int)colGraph.s3dangle);
+                values.SetValue("obisid", (int)colGraph.scolumn);
+                values.SetValue("all", (int)colGraph.skeyword);
+                values.SetValue("10000", (int)colGraph.smaxpoints);
+                values.SetValue("points + line", (int)colGraph.stype);
+                values.SetValue("true", (int)colGraph.visible);
+                values.SetValue("timestamp_rt", (int)colGraph.xcolumn);
+                values.SetValue("value", (int)colGraph.ycolumn);
+                values.SetValue("1", (int)colGraph.yinterval);
+                values.SetValue("Number", (int)colGraph.yivtype);
+                values.SetValue("all", (int)colGraph.ykeyword);
+                values.SetValue("n. def", (int)colGraph.ymaximum);
+                values.SetValue("n. def", (int)colGraph.yminimum);
+                values.SetValue("auto", (int)colGraph.yzoom);
                 AddTableRow(tableType, additionalName, values);
                 values.SetValue("6", (int)colGraph.id);
-                values.SetValue("custom", (int)colGraph.logtext);
-                values.SetValue("false", (int)colGraph.calibration);
-                values.SetValue("30", (int)colGraph.graphtimeout);
-                values.SetValue("obisid", (int)colGraph.filtercolumn);
-                values.SetValue("all", (int)colGraph.filtertext);
-                values.SetValue("10000", (int)colGraph.graphheight);
-                values.SetValue("points + line", (int)colGraph.draw);
-                values.SetValue("true", (int)colGraph.logging);
-                values.SetValue("recordingtime", (int)colGraph.timerowname);
-                values.SetValue("value", (int)colGraph.vrowname);
-                values.SetValue("1", (int)colGraph.vleft);
-                values.SetValue("Number", (int)colGraph.vrowtype);
-                values.SetValue("all", (int)colGraph.vrowname0);
-                values.SetValue("n. def", (int)colGraph.vup);
-                values.SetValue("n. def", (int)colGraph.vmin);
-                values.SetValue("auto", (int)colGraph.vscale);
+                values.SetValue("custom", (int)colGraph.predefined);
+                values.SetValue("false", (int)colGraph.s3d);
+                values.SetValue("30", (int)colGraph.s3dangle);
+                values.SetValue("obisid", (int)colGraph.scolumn);
+                values.SetValue("all", (int)colGraph.skeyword);
+                values.SetValue("10000", (int)colGraph.smaxpoints);
+                values.SetValue("points + line", (int)colGraph.stype);
+                values.SetValue("true", (int)colGraph.visible);
+                values.SetValue("timestamp_rt", (int)colGraph.xcolumn);
+                values.SetValue("value", (int)colGraph.ycolumn);
+                values.SetValue("1", (int)colGraph.yinterval);
+                values.SetValue("Number", (int)colGraph.yivtype);
+                values.SetValue("all", (int)colGraph.ykeyword);
+                values.SetValue("n. def", (int)colGraph.ymaximum);
+                values.SetValue("n. def", (int)colGraph.yminimum);
+                values.SetValue("auto", (int)colGraph.yzoom);
                 AddTableRow(tableType, additionalName, values);
                 values.SetValue("7", (int)colGraph.id);
-                values.SetValue("custom", (int)colGraph.logtext);
-                values.SetValue("false", (int)colGraph.calibration);
-                values.SetValue("30", (int)colGraph.graphtimeout);
-                values.SetValue("obisid", (int)colGraph.filtercolumn);
-                values.SetValue("all", (int)colGraph.filtertext);
-                values.SetValue("10000", (int)colGraph.graphheight);
-                values.SetValue("points + line", (int)colGraph.draw);
-                values.SetValue("true", (int)colGraph.logging);
-                values.SetValue("recordingtime", (int)colGraph.timerowname);
-                values.SetValue("value", (int)colGraph.vrowname);
-                values.SetValue("1", (int)colGraph.vleft);
-                values.SetValue("Number", (int)colGraph.vrowtype);
-                values.SetValue("all", (int)colGraph.vrowname0);
-                values.SetValue("n. def", (int)colGraph.vup);
-                values.SetValue("n. def", (int)colGraph.vmin);
-                values.SetValue("auto", (int)colGraph.vscale);
+                values.SetValue("custom", (int)colGraph.predefined);
+                values.SetValue("false", (int)colGraph.s3d);
+                values.SetValue("30", (int)colGraph.s3dangle);
+                values.SetValue("obisid", (int)colGraph.scolumn);
+                values.SetValue("all", (int)colGraph.skeyword);
+                values.SetValue("10000", (int)colGraph.smaxpoints);
+                values.SetValue("points + line", (int)colGraph.stype);
+                values.SetValue("true", (int)colGraph.visible);
+                values.SetValue("timestamp_rt", (int)colGraph.xcolumn);
+                values.SetValue("value", (int)colGraph.ycolumn);
+                values.SetValue("1", (int)colGraph.yinterval);
+                values.SetValue("Number", (int)colGraph.yivtype);
+                values.SetValue("all", (int)colGraph.ykeyword);
+                values.SetValue("n. def", (int)colGraph.ymaximum);
+                values.SetValue("n. def", (int)colGraph.yminimum);
+                values.SetValue("auto", (int)colGraph.yzoom);
                 AddTableRow(tableType, additionalName, values);
             }
         }
@@ -1256,4 +1256,16 @@ namespace ObdeVik
 
 
     }
+
+    public enum tables { log, meters, graph, options, version }
+
+    public enum colLog { id, source, level, eventid, subject, user, audittime, message, reference, description, signature, timestamp }
+
+    public enum colMeters { id, source, status_meter, status_smgw, status_ptb, signature, timestamp_rt, timestamp_tt, obisid, value, scaler, unit, timestamp_mt, time_rt, time_tt, time_mt }
+
+    public enum colGraph { id, predefined, s3d, s3dangle, scolumn, skeyword, smaxpoints, stype, visible, xcolumn, ycolumn, yinterval, yivtype, ykeyword, ymaximum, yminimum, yzoom }
+
+    public enum colOptions { id, smgwip, smgwport, mdmid, digest, tlstimeout, usessl, maxseries, usesocks, user, usepemlogin, pemcert, pemkey, markentry, countlimit, sensetooltip, evpid, certpfx }
+
+    public enum colVersion { id, dbversion, date, apversion }
 }

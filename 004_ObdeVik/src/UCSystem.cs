@@ -1,0 +1,9 @@
+using System.Windows.Forms;
+
+namespace ObdeVik
+{
+    public class UCSystem : UserControl
+    {
+        public UCSystem(FMain _parent) { }
+    }
+}
