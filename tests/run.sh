@@ -8,7 +8,8 @@ if [ -n "$need" ]; then
   SUDO=$([ "$(id -u)" = 0 ] || echo sudo)
   $SUDO apt-get update -qq && DEBIAN_FRONTEND=noninteractive $SUDO apt-get install -y -qq $need
 fi
+dotnet build stubs/Gateway -c Release -v q
 dotnet build tests/ObdeVik.Tests -c Release -v q
 export XDG_CONFIG_HOME=$(mktemp -d)
 out=tests/ObdeVik.Tests/bin/Release/net48
-xvfb-run -a mono $out/xunit.console.exe $out/ObdeVik.Tests.dll -noshadow -parallel none
+timeout 1500 xvfb-run -a mono $out/xunit.console.exe $out/ObdeVik.Tests.dll -noshadow -parallel none

@@ -611,14 +611,14 @@ namespace ObdeVik
                 // The picker's Tag names the date column, and the bound is compared as a Windows
                 // file-time tick count from DateTime.ToFileTime. The column must therefore hold
                 // values in that same unit for the comparison to mean anything.
-                filters.Append("[" + from.Tag + "] >= " + DateTime.Parse(from.Text).ToFileTime());
+                filters.Append("[" + from.Tag + "] >= " + from.Value.ToFileTime());
             }
 
             if (toActive)
             {
                 if (filters.Length != 0)
                     filters.Append(" AND ");
-                filters.Append("[" + to.Tag + "] <= " + DateTime.Parse(to.Text).ToFileTime());
+                filters.Append("[" + to.Tag + "] <= " + to.Value.ToFileTime());
             }
             string stringFilters = filters.ToString();
 
@@ -939,7 +939,6 @@ namespace ObdeVik
             if (additionalName.Contains("-"))
                 additionalName = additionalName.Replace('-', '_');
             Dictionary<string, string> d = new Dictionary<string, string>();
-            int count = GetNumColumns(tableType);
             SQLiteCommand command = new SQLiteCommand(this.connection);
 
             StringBuilder text = new StringBuilder();
@@ -954,16 +953,17 @@ namespace ObdeVik
             }
             command.CommandText = text.ToString();
 
-            Dictionary<long, string[]> dic;
-            dic = ExecuteReader(command);
-            if (dic.Count > 0)
+            // Values are taken by column name: an upgraded table holds its added columns at the
+            // end, and during an upgrade the later ones are still missing.
+            SQLiteDataReader reader = command.ExecuteReader();
+            if (reader.Read())
             {
-                string[] vals = dic[0];
-                for (int i = 0; i < count; i++)
+                for (int i = 0; i < reader.FieldCount; i++)
                 {
-                    d.Add(GetColName(tableType, i), vals[i]);
+                    d[reader.GetName(i)] = reader.GetValue(i).ToString();
                 }
             }
+            reader.Close();
             command.Dispose();
             return d;
         }
