@@ -21,6 +21,7 @@ namespace ObdeVik.Tests
         [Fact]
         public void NewSettingsDatabaseHoldsTheDefaultsTheViewsRead()
         {
+            FileIO.CheckOrCreateDir(FileIO.PATH_STORE);
             FileIO.DeleteFile(FileIO.PATH_STORE + "settings.db");
             SQLiteDatabase db = new SQLiteDatabase();
             db.Init(FileIO.PATH_STORE + "settings.db", true);
@@ -40,6 +41,7 @@ namespace ObdeVik.Tests
         [Fact]
         public void OlderSettingsDatabaseIsUpgradedAndKeepsItsValues()
         {
+            FileIO.CheckOrCreateDir(FileIO.PATH_STORE);
             FileIO.DeleteFile(FileIO.PATH_STORE + "settings.db");
             SQLiteDatabase db = new SQLiteDatabase();
             db.Init(FileIO.PATH_STORE + "settings.db", true);

@@ -6,11 +6,6 @@ namespace ObdeVik.Tests
 {
     public class StartTests
     {
-        public static T Find<T>(Control root, string name) where T : Control
-        {
-            return (T)root.Controls.Find(name, true)[0];
-        }
-
         [Fact]
         public void ProgramStartsToTheLoginViewFilledFromNewDefaults()
         {
@@ -24,8 +19,8 @@ namespace ObdeVik.Tests
                 Assert.True(File.Exists(FileIO.FILEPATH_DEFAULT_STOREOBIS));
                 Assert.True(File.Exists(FileIO.FILEPATH_DEFAULT_STORECERT));
                 Assert.IsType<UCLogIn>(f.P_Body.Controls[0]);
-                Assert.Equal("192.168.168.168", Find<TextBox>(f, "TB_SMGWIp").Text);
-                Assert.Equal("5555", Find<TextBox>(f, "TB_SMGWPort").Text);
+                Assert.Equal("192.168.168.168", TestUtil.Find<TextBox>(f, "TB_SMGWIp").Text);
+                Assert.Equal("5555", TestUtil.Find<TextBox>(f, "TB_SMGWPort").Text);
                 Assert.Equal(60000, f.tlsMgr.Timeout);
                 Assert.Equal(100, f.iCountLimit);
                 Assert.True(f.bDoMark);

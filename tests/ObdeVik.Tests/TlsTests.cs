@@ -10,15 +10,6 @@ namespace ObdeVik.Tests
     {
         const string Cipher = "ECDHE-ECDSA-AES256-SHA384";
 
-        static int FreePort()
-        {
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
-        }
-
         [Fact]
         public void ClientModeRoundTripAgainstAnOpenSslServer()
         {
@@ -38,7 +29,7 @@ namespace ObdeVik.Tests
                 c.OnClose += cl => peerClosed = true;
                 c.BeginRead();
             };
-            string addr = "127.0.0.1:" + FreePort();
+            string addr = "127.0.0.1:" + TestUtil.FreePort();
             server.Start(addr);
 
             TlsServer tls = new TlsServer(TestUtil.NewParent(), true) { Cert = Path.Combine(dir, "client.pem"), Key = Path.Combine(dir, "client.key") };
