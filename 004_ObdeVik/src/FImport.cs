@@ -117,13 +117,13 @@ namespace ObdeVik
             {
                 // On success the target text is rewritten, which raises CB_Target_TextChanged. For
                 // example, "dev1" becomes PATH_STORE + "dev1.db". A target counts as having a path
-                // only if it contains a backslash.
+                // only if it contains a directory separator.
                 error = false;
                 if( !CB_Target.Text.ToLower().EndsWith( ".db" ) )
                 {
                     CB_Target.Text += ".db";
                 }
-                if(!CB_Target.Text.Contains("\\"))
+                if(!CB_Target.Text.Contains(System.IO.Path.DirectorySeparatorChar.ToString()))
                 {
                     CB_Target.Text = FileIO.PATH_STORE + CB_Target.Text;
                 }

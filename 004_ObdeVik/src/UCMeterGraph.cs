@@ -449,7 +449,7 @@ namespace ObdeVik
 
         private void CHB_AutoRedraw_CheckedChanged(object sender, EventArgs e)
         {
-            if (CHB_AutoContinue.Checked == true)
+            if (CHB_AutoRedraw.Checked == true)
                 timerAutoGet.Start();
             else
                 timerAutoGet.Stop();
@@ -785,7 +785,7 @@ namespace ObdeVik
             this.DTP_To.Name = "DTP_To";
             this.DTP_To.Size = new System.Drawing.Size(130, 23);
             this.DTP_To.TabIndex = 23;
-            this.DTP_To.Tag = "timestamprt";
+            this.DTP_To.Tag = "time_rt";
             this.DTP_To.ValueChanged += new System.EventHandler(this.DTP_To_ValueChanged);
             // 
             // CHB_To
@@ -850,7 +850,7 @@ namespace ObdeVik
             this.DTP_From.Name = "DTP_From";
             this.DTP_From.Size = new System.Drawing.Size(130, 23);
             this.DTP_From.TabIndex = 20;
-            this.DTP_From.Tag = "timestamprt";
+            this.DTP_From.Tag = "time_rt";
             this.DTP_From.ValueChanged += new System.EventHandler(this.DTP_From_ValueChanged);
             // 
             // CHB_From
@@ -1139,6 +1139,8 @@ namespace ObdeVik
             this.DGV.Size = new System.Drawing.Size(1247, 100);
             this.DGV.TabIndex = 4;
             this.DGV.Tag = "";
+            this.DGV.CellContentDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.DGV_CellContentDoubleClick);
+            this.DGV.ColumnWidthChanged += new System.Windows.Forms.DataGridViewColumnEventHandler(this.DGV_ColumnWidthChanged);
             // 
             // P_Rest1
             // 

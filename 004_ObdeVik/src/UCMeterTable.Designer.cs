@@ -263,6 +263,7 @@ namespace ObdeVik
             if (!parent.dataDB.CheckAndAddMeter(CB_Meter, CB_TAFList))
                 parent.systemDB.SetSetting(colOptions.evpid, CB_Meter.Text);
 
+            parent.bIsAborted = false;
             lIdsLastRequest = new HashSet<long>();
             reqMgr.Begin(Request.Command.GETEVPQUERY, "", CB_Meter.Text, GetFilter());
         }

@@ -111,7 +111,7 @@ namespace ObdeVik.Tests
         }
 
         /// <summary>
-        /// Starts the program, logs in to the gateway with its PEM pair and waits for the System view.
+        /// Starts the program, logs in to the gateway with its PEM pair and waits for the System view to have read the system data.
         /// </summary>
         public static FMain LoginPem(GatewayProcess gw)
         {
@@ -121,7 +121,7 @@ namespace ObdeVik.Tests
             f.Show();
             Pump(() => false, 200);
             Click(f, "B_Connect");
-            Assert.True(Pump(() => f.IsConnected && f.P_Body.Controls[0] is UCSystem && f.MenuLeiste.Enabled), "login");
+            Assert.True(Pump(() => f.IsConnected && f.P_Body.Controls[0] is UCSystem && f.MenuLeiste.Enabled && f.dataDB.DatabasePath != null), "login");
             return f;
         }
     }
