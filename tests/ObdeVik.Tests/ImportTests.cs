@@ -9,22 +9,6 @@ namespace ObdeVik.Tests
 {
     public class ImportTests
     {
-        /// <summary>
-        /// Runs act once on the dialog of type T when it is open (the menu item shows it modally).
-        /// </summary>
-        static void WhenOpen<T>(Action<T> act) where T : Form
-        {
-            Timer t = new Timer { Interval = 50 };
-            t.Tick += (s, e) =>
-            {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
-                if (form == null) return;
-                t.Dispose();
-                act(form);
-            };
-            t.Start();
-        }
-
         static FMain Start()
         {
             FMain f = new FMain();
@@ -53,14 +37,14 @@ namespace ObdeVik.Tests
             using (DialogWatch watch = new DialogWatch())
             {
                 FMain f = Start();
-                WhenOpen<FImport>(d =>
+                using (new FormAnswer<FImport>(d =>
                 {
                     watch.FilePath = csv;
                     Click(d, "B_Source");
                     Find<ComboBox>(d, "CB_Target").Text = target;
                     Click(d, "B_OK");
-                });
-                Menu(f, "MenuImport");
+                }))
+                    Menu(f, "MenuImport");
                 Assert.Equal(new[] { "Select target database as current log database?" }, watch.Texts);
                 Assert.Equal(new[] {
                     "7|import|info|System.Alive|wan|smgw|2024-03-01T10:00:00+00:00|keep-alive||||" + "2024-03-01T10:00:00+00:00".IsoDateStringToLong(),
@@ -83,15 +67,15 @@ namespace ObdeVik.Tests
             using (DialogWatch watch = new DialogWatch())
             {
                 FMain f = Start();
-                WhenOpen<FImport>(d =>
+                using (new FormAnswer<FImport>(d =>
                 {
                     Find<TextBox>(d, "TB_Source").Text = src + ".missing.db";
                     Find<ComboBox>(d, "CB_Target").Text = "imported-device";
                     Click(d, "B_OK");
                     Find<TextBox>(d, "TB_Source").Text = src;
                     Click(d, "B_OK");
-                });
-                Menu(f, "MenuImport");
+                }))
+                    Menu(f, "MenuImport");
                 Assert.Equal(new[] { "Source file not found!", "Select target database as current log database?" }, watch.Texts);
                 Assert.Equal(new[] { "2|import|error|Meter.Timeout|lmn|smgw|2024-03-01T10:01:00+00:00|no answer||||2" }, Rows(target, "logimport"));
                 Assert.Equal(new[] { "1|system|info|Han.Login|han|tech|2024-03-01T10:00:00+00:00|login|HAN|d|s|1" }, Rows(target, "logsystem"));

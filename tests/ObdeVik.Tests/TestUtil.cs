@@ -204,4 +204,30 @@ namespace ObdeVik.Tests
             timer.Dispose();
         }
     }
+
+    /// <summary>
+    /// Runs answer once on the first shown form of type T, a modal dialog the program opens.
+    /// </summary>
+    sealed class FormAnswer<T> : IDisposable where T : Form
+    {
+        readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+        public bool Done;
+        public Exception Error;
+
+        public FormAnswer(Action<T> answer)
+        {
+            timer.Tick += (s, e) =>
+            {
+                T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
+                if (f == null)
+                    return;
+                timer.Stop();
+                try { answer(f); Done = true; }
+                catch (Exception ex) { Error = ex; f.DialogResult = DialogResult.Cancel; }
+            };
+            timer.Start();
+        }
+
+        public void Dispose() { timer.Dispose(); }
+    }
 }
