@@ -671,6 +671,7 @@ namespace ObdeVik
         #region GUI EVENTS
         private void FLogger_FormClosing(object sender, FormClosingEventArgs e)
         {
+            e.Cancel = true;
             Hide();
         }
 

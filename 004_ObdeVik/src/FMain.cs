@@ -299,6 +299,8 @@ namespace ObdeVik
     private void LoadUserControl(UC id)
     {
       Job = "";
+      // Mono raises no Leave for a removed view, so the login view saves its settings here
+      if (uccurrent != null && uccurrent == uclogin) uclogin.OnClose();
       P_Body.Controls.Clear();
 
       switch (id)

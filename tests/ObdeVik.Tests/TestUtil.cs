@@ -214,11 +214,11 @@ namespace ObdeVik.Tests
         public bool Done;
         public Exception Error;
 
-        public FormAnswer(Action<T> answer)
+        public FormAnswer(Action<T> answer, Func<T, bool> which = null)
         {
             timer.Tick += (s, e) =>
             {
-                T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
+                T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible && (which == null || which(x)));
                 if (f == null)
                     return;
                 timer.Stop();
