@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -60,12 +59,6 @@ namespace ObdeVik.Tests
         static void Invoke(Control c, string method, object arg)
         {
             typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new[] { arg });
-        }
-
-        static void Signal(GatewayProcess gw, string sig)
-        {
-            Process p = (Process)typeof(GatewayProcess).GetField("process", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(gw);
-            Process.Start("kill", "-" + sig + " " + p.Id).WaitForExit();
         }
 
         [Fact]
@@ -382,7 +375,7 @@ namespace ObdeVik.Tests
                 Assert.Equal("GETLOGCUSTOM\r\nNOK 404\r\nunknown log domain 'import' (known: system, calibration, manufactor, consumer)", dw.Texts.Single());
 
                 Find<ComboBox>(v, "CB_Domain").Text = "system";
-                Signal(gw, "STOP");
+                gw.Signal("STOP");
                 try
                 {
                     Click(v, "B_GetEntries");
@@ -392,7 +385,7 @@ namespace ObdeVik.Tests
                     Assert.Equal("", f.Status);
                     Assert.Single(dw.Texts);
                 }
-                finally { Signal(gw, "CONT"); }
+                finally { gw.Signal("CONT"); }
                 f.Close();
             }
         }

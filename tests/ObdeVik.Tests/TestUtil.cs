@@ -148,6 +148,11 @@ namespace ObdeVik.Tests
         }
 
         public string File(string name) { return Path.Combine(State, name); }
+
+        public void Signal(string sig)
+        {
+            Process.Start("kill", "-" + sig + " " + process.Id).WaitForExit();
+        }
         public string PfxPassword { get { return System.IO.File.ReadAllText(File("client-pfx-password.txt")).Trim(); } }
 
         public void Dispose()
