@@ -15,19 +15,10 @@ namespace ObdeVik.Tests
     /// </summary>
     public class JobTests : IDisposable
     {
-        const string Device = "EDNT0012345678";
-
         // The options a test changes go back to the defaults of a new settings.db.
         public void Dispose()
         {
             Settings(colOptions.tlstimeout, "60", colOptions.countlimit, "100", colOptions.markentry, "true", colOptions.usepemlogin, "false");
-        }
-
-        // PEM login with a fresh data database
-        static FMain Login(GatewayProcess gw)
-        {
-            FileIO.DeleteFile(FileIO.PATH_STORE + Device + ".db");
-            return LoginPem(gw);
         }
 
         static UCLogTable LogTable(FMain f, string domain, string entries)
@@ -122,7 +113,7 @@ namespace ObdeVik.Tests
                     Click(c, "ButtonOK");
                 }))
                 {
-                    f = Login(gw);
+                    f = LoginPem(gw);
                     Read(f, LogTable(f, "system", "10"));
                     Assert.True(fa.Done);
                 }
@@ -151,7 +142,7 @@ namespace ObdeVik.Tests
             using (GatewayProcess gw = new GatewayProcess())
             using (DialogWatch dw = new DialogWatch())
             {
-                FMain f = Login(gw);
+                FMain f = LoginPem(gw);
                 UCLogTable v = LogTable(f, "system", "20");
                 DateTime to = DateTime.Today.AddHours(DateTime.Now.Hour - 1), from = to.AddHours(-2);
                 // the offset typed is the gateway's; the stand-in runs in this machine's zone
@@ -215,7 +206,7 @@ namespace ObdeVik.Tests
             using (DialogWatch dw = new DialogWatch())
             {
                 Settings(colOptions.countlimit, "50");
-                FMain f = Login(gw);
+                FMain f = LoginPem(gw);
                 UCLogTable v = LogTable(f, "manufactor", "all");
                 Read(f, v);
                 long[] ids = Ids(v, false);
@@ -247,7 +238,7 @@ namespace ObdeVik.Tests
             using (GatewayProcess gw = new GatewayProcess())
             using (DialogWatch dw = new DialogWatch())
             {
-                FMain f = Login(gw);
+                FMain f = LoginPem(gw);
                 string db = Path.Combine(TempDir(), "other.db"), shown = null;
                 File.WriteAllBytes(db, new byte[0]);
                 using (FormAnswer<FOptions> fa = new FormAnswer<FOptions>(o =>
@@ -264,7 +255,7 @@ namespace ObdeVik.Tests
                     Menu(f, "MenuOptions");
                     Assert.True(fa.Done);
                 }
-                Assert.Equal(FileIO.PATH_STORE + Device + ".db", shown);
+                Assert.Equal(FileIO.PATH_STORE + GatewayProcess.Device + ".db", shown);
                 Assert.Equal(30000, f.tlsMgr.Timeout);
                 Assert.Equal("30", f.systemDB.GetSetting(colOptions.tlstimeout));
                 UCLogTable v = LogTable(f, "manufactor", "all");
@@ -297,7 +288,7 @@ namespace ObdeVik.Tests
             using (GatewayProcess gw = new GatewayProcess())
             using (DialogWatch dw = new DialogWatch())
             {
-                FMain f = Login(gw);
+                FMain f = LoginPem(gw);
                 UCLogTable v = LogTable(f, "system", "10");
                 Read(f, v);
                 string path = Path.Combine(TempDir(), "view.csv");
@@ -330,7 +321,7 @@ namespace ObdeVik.Tests
             using (GatewayProcess gw = new GatewayProcess())
             using (DialogWatch dw = new DialogWatch())
             {
-                FMain f = Login(gw);
+                FMain f = LoginPem(gw);
                 UCLogTable v = LogTable(f, "system", "10");
                 Read(f, v);
                 f.B_Debug.PerformClick();
@@ -367,7 +358,7 @@ namespace ObdeVik.Tests
             using (DialogWatch dw = new DialogWatch())
             {
                 Settings(colOptions.tlstimeout, "2");
-                FMain f = Login(gw);
+                FMain f = LoginPem(gw);
                 Assert.Equal(2000, f.tlsMgr.Timeout);
                 UCLogTable v = LogTable(f, "import", "10");
                 Read(f, v);

@@ -9,18 +9,9 @@ namespace ObdeVik.Tests
 {
     public class MeterJobTests
     {
-        const string Device = "EDNT0012345678", Meter = "1EMH0011223344";
+        const string Meter = "1EMH0011223344";
 
         static string Cell(DataGridView dgv, int row, string col) { return Convert.ToString(dgv.Rows[row].Cells[col].Value); }
-
-        /// <summary>
-        /// Logs in with a new data database of the stand-in's device id, as the System view opens it after login.
-        /// </summary>
-        static FMain LoginData(GatewayProcess gw)
-        {
-            FileIO.DeleteFile(FileIO.PATH_STORE + Device + ".db");
-            return LoginPem(gw);
-        }
 
         static DataGridView OpenTable(FMain f, string meter)
         {
@@ -74,7 +65,7 @@ namespace ObdeVik.Tests
             using (GatewayProcess gw = new GatewayProcess())
             using (DialogWatch watch = new DialogWatch())
             {
-                FMain f = LoginData(gw);
+                FMain f = LoginPem(gw);
                 DataGridView dgv = OpenTable(f, Meter);
                 Click(f, "B_GetEntries");
                 Assert.True(Pump(() => dgv.Rows.Count == 50 && f.MenuLeiste.Enabled), "read");
@@ -98,7 +89,7 @@ namespace ObdeVik.Tests
             using (GatewayProcess gw = new GatewayProcess())
             using (DialogWatch watch = new DialogWatch())
             {
-                FMain f = LoginData(gw);
+                FMain f = LoginPem(gw);
                 DataGridView dgv = OpenTable(f, Meter);
                 DateTime now = DateTime.Now, from = new DateTime(now.Year, now.Month, now.Day, now.Hour, now.Minute, 0).AddMinutes(-150);
                 Find<ComboBox>(f, "CB_Entrys").Text = "all";
@@ -129,7 +120,7 @@ namespace ObdeVik.Tests
             using (DialogWatch watch = new DialogWatch())
             {
                 Settings(colOptions.evpid, "7ELS0044556677");
-                FMain f = LoginData(gw);
+                FMain f = LoginPem(gw);
                 Menu(f, "MenuMeterGraph");
                 UCMeterGraph g = (UCMeterGraph)f.P_Body.Controls[0];
                 Timer poll = (Timer)typeof(UCMeterGraph).GetField("timerAutoGet", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(g);

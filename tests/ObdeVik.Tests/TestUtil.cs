@@ -111,10 +111,11 @@ namespace ObdeVik.Tests
         }
 
         /// <summary>
-        /// Starts the program, logs in to the gateway with its PEM pair and waits for the System view to have read the system data.
+        /// Starts the program with a new data database, logs in to the gateway with its PEM pair and waits for the System view to have read the system data.
         /// </summary>
         public static FMain LoginPem(GatewayProcess gw)
         {
+            FileIO.DeleteFile(FileIO.PATH_STORE + GatewayProcess.Device + ".db");
             Settings(colOptions.smgwip, "127.0.0.1", colOptions.smgwport, gw.Port.ToString(), colOptions.digest, "false",
                 colOptions.usepemlogin, "true", colOptions.pemcert, gw.File("client-cert.pem"), colOptions.pemkey, gw.File("client-key.pem"));
             FMain f = new FMain();
@@ -131,6 +132,7 @@ namespace ObdeVik.Tests
     /// </summary>
     public sealed class GatewayProcess : IDisposable
     {
+        public const string Device = "EDNT0012345678";
         public readonly int Port = TestUtil.FreePort();
         public readonly string State = TestUtil.TempDir();
         readonly Process process;
