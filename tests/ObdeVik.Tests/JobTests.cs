@@ -297,6 +297,7 @@ namespace ObdeVik.Tests
                 Menu(f, "MenuSave");
                 Assert.Equal("File saved.\n\nOpen saved file now?", dw.Texts.Last());
                 Assert.Equal("file saved", f.Job);
+                Assert.Equal(path, FileIO.FILEPATH_LASTFILE);
                 string[] lines = File.ReadAllLines(path, System.Text.Encoding.GetEncoding(1252));
                 Assert.Equal(string.Join(";", SQLiteDatabase.GetArrayOfColumns(tables.log)) + ";", lines[0]);
                 Assert.Equal(11, lines.Length);
