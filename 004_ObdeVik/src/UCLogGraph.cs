@@ -59,7 +59,6 @@ namespace ObdeVik
 
             LoadGraphControls();
 
-            P_Body.AutoScroll = true;
             ExtControl.DoubleBufferRecursive(this, true);
 
             Enabled = true;
@@ -289,11 +288,6 @@ namespace ObdeVik
             }
         }
 
-        private void B_Redraw_Click(object sender, EventArgs e)
-        {
-            DoUpdate();
-        }
-
         private void B_ShowFilter_Click(object sender, EventArgs e)
         {
             P_Filters.Visible = !P_Filters.Visible;
@@ -307,8 +301,6 @@ namespace ObdeVik
 
         private void CB_Domain_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // "import" holds what an import put there; it is read from no gateway.
-            B_GetEntries.Enabled = CB_Domain.Text != "import";
             DoUpdate();
         }
 
@@ -424,8 +416,6 @@ namespace ObdeVik
             this.P_Selectors = new System.Windows.Forms.Panel();
             this.P_ShowFilter = new System.Windows.Forms.Panel();
             this.B_ShowFilter = new System.Windows.Forms.Button();
-            this.P_Redraw = new System.Windows.Forms.Panel();
-            this.B_Redraw = new System.Windows.Forms.Button();
             this.P_Domain = new System.Windows.Forms.Panel();
             this.CB_Domain = new System.Windows.Forms.ComboBox();
             this.L_Domain = new System.Windows.Forms.Label();
@@ -458,7 +448,6 @@ namespace ObdeVik
             this.P_Level.SuspendLayout();
             this.P_Selectors.SuspendLayout();
             this.P_ShowFilter.SuspendLayout();
-            this.P_Redraw.SuspendLayout();
             this.P_Domain.SuspendLayout();
             this.P_GetLog.SuspendLayout();
             this.P_Body.SuspendLayout();
@@ -795,20 +784,19 @@ namespace ObdeVik
             // P_Selectors
             // 
             this.P_Selectors.Controls.Add(this.P_ShowFilter);
-            this.P_Selectors.Controls.Add(this.P_Redraw);
             this.P_Selectors.Controls.Add(this.P_Domain);
             this.P_Selectors.Controls.Add(this.P_GetLog);
             this.P_Selectors.Dock = System.Windows.Forms.DockStyle.Left;
             this.P_Selectors.Location = new System.Drawing.Point(0, 0);
             this.P_Selectors.Name = "P_Selectors";
-            this.P_Selectors.Size = new System.Drawing.Size(300, 38);
+            this.P_Selectors.Size = new System.Drawing.Size(210, 38);
             this.P_Selectors.TabIndex = 18;
             // 
             // P_ShowFilter
             // 
             this.P_ShowFilter.Controls.Add(this.B_ShowFilter);
             this.P_ShowFilter.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.P_ShowFilter.Location = new System.Drawing.Point(270, 0);
+            this.P_ShowFilter.Location = new System.Drawing.Point(180, 0);
             this.P_ShowFilter.Name = "P_ShowFilter";
             this.P_ShowFilter.Size = new System.Drawing.Size(30, 38);
             this.P_ShowFilter.TabIndex = 16;
@@ -826,30 +814,6 @@ namespace ObdeVik
             this.toolTip.SetToolTip(this.B_ShowFilter, "show/hide optional filter");
             this.B_ShowFilter.UseVisualStyleBackColor = false;
             this.B_ShowFilter.Click += new System.EventHandler(this.B_ShowFilter_Click);
-            // 
-            // P_Redraw
-            // 
-            this.P_Redraw.Controls.Add(this.B_Redraw);
-            this.P_Redraw.Dock = System.Windows.Forms.DockStyle.Left;
-            this.P_Redraw.Location = new System.Drawing.Point(180, 0);
-            this.P_Redraw.Name = "P_Redraw";
-            this.P_Redraw.Padding = new System.Windows.Forms.Padding(0, 15, 0, 0);
-            this.P_Redraw.Size = new System.Drawing.Size(90, 38);
-            this.P_Redraw.TabIndex = 12;
-            // 
-            // B_Redraw
-            // 
-            this.B_Redraw.Font = new System.Drawing.Font("Segoe UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.B_Redraw.ForeColor = System.Drawing.Color.Black;
-            this.B_Redraw.Location = new System.Drawing.Point(0, 14);
-            this.B_Redraw.Margin = new System.Windows.Forms.Padding(0);
-            this.B_Redraw.Name = "B_Redraw";
-            this.B_Redraw.Size = new System.Drawing.Size(90, 25);
-            this.B_Redraw.TabIndex = 13;
-            this.B_Redraw.Text = "DRAW ALL";
-            this.toolTip.SetToolTip(this.B_Redraw, "draw all graphs at once");
-            this.B_Redraw.UseVisualStyleBackColor = false;
-            this.B_Redraw.Click += new System.EventHandler(this.B_Redraw_Click);
             // 
             // P_Domain
             // 
@@ -1124,7 +1088,6 @@ namespace ObdeVik
             this.P_Level.ResumeLayout(false);
             this.P_Selectors.ResumeLayout(false);
             this.P_ShowFilter.ResumeLayout(false);
-            this.P_Redraw.ResumeLayout(false);
             this.P_Domain.ResumeLayout(false);
             this.P_GetLog.ResumeLayout(false);
             this.P_Body.ResumeLayout(false);
@@ -1169,8 +1132,6 @@ namespace ObdeVik
         private Panel P_Selectors;
         private Panel P_ShowFilter;
         private Button B_ShowFilter;
-        private Panel P_Redraw;
-        private Button B_Redraw;
         private Panel P_Domain;
         public ComboBox CB_Domain;
         private Label L_Domain;

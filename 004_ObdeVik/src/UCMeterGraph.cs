@@ -449,7 +449,7 @@ namespace ObdeVik
 
         private void CHB_AutoRedraw_CheckedChanged(object sender, EventArgs e)
         {
-            if (CHB_AutoRedraw.Checked == true)
+            if (CHB_AutoContinue.Checked == true)
                 timerAutoGet.Start();
             else
                 timerAutoGet.Stop();

@@ -131,7 +131,7 @@ namespace ObdeVik.Tests
                 Assert.Equal("7-0:3.0.0*255 Gas volume [m3]", Find<TextBox>(first, "TB_Title").Text);
                 Assert.Equal(10, Find<Chart>(first, "chart").Series[0].Points.Count);
 
-                Find<CheckBox>(g, "CHB_AutoRedraw").Checked = false;
+                Find<CheckBox>(g, "CHB_AutoContinue").Checked = false;
                 Assert.False(poll.Enabled);
                 Find<DateTimePicker>(g, "DTP_From").Value = DateTime.FromFileTime(long.Parse(Cell(g.DGV, 4, "time_rt")));
                 Find<CheckBox>(g, "CHB_From").Checked = true;
