@@ -11,13 +11,13 @@ using System.Linq;
 namespace System.Windows.Forms.DataVisualization.Charting
 {
     public enum SeriesChartType { Point = 0, Line = 3 }
-    public enum ChartValueType { Auto = 0, DateTime = 8 }
+    public enum ChartValueType { DateTime = 8 }
     public enum MarkerStyle { None, Square, Circle, Diamond, Triangle, Cross, Star4, Star5, Star6, Star10 }
     public enum DateTimeIntervalType { Auto = 0, Number = 1, Days = 5, Hours = 6, Minutes = 7 }
     public enum ChartElementType { Nothing = 0, DataPoint = 16 }
     public enum ChartDashStyle { Dash = 1, Solid = 5 }
-    public enum IntervalAutoMode { FixedCount, VariableCount }
-    public enum ChartColorPalette { None, Bright }
+    public enum IntervalAutoMode { VariableCount }
+    public enum ChartColorPalette { Bright }
 
     // changed() repaints the chart the element was added to
     public abstract class ChartElement
@@ -37,7 +37,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
         }
         void Added(T item) { ((object)item as ChartElement)?.Attach(changed); changed(); }
         protected override void InsertItem(int index, T item) { base.InsertItem(index, item); Added(item); }
-        protected override void SetItem(int index, T item) { base.SetItem(index, item); Added(item); }
         protected override void RemoveItem(int index) { base.RemoveItem(index); changed(); }
         protected override void ClearItems() { base.ClearItems(); changed(); }
     }
@@ -412,19 +411,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
                             Marker(g, b, m, v.Map(p), p.MarkerSize);
             }
             g.ResetClip();
-            if (Legends.Count > 0 && Legends[0].Enabled)
-            {
-                float y = r.Top + 4;
-                for (int i = 0; i < Series.Count; i++)
-                    if (Series[i].IsVisibleInLegend)
-                    {
-                        Series s = Series[i];
-                        using (Brush b = new SolidBrush(ColorOf(i)))
-                            g.FillRectangle(b, r.Right - 150, y + 3, 8, 8);
-                        g.DrawString(s.LegendText == "" ? s.name : s.LegendText, Font, Brushes.Black, r.Right - 138, y);
-                        y += Font.Height;
-                    }
-            }
             if (dragging)
                 using (Brush b = new SolidBrush(Color.FromArgb(60, Color.Gray)))
                     g.FillRectangle(b, Selection(a, r));

@@ -289,48 +289,29 @@ sealed class Gateway
     {
         DateTimeOffset now = DateTimeOffset.Now;
         Advance(now);
-        string dev = r.Header("Device-ID");
-        if (!string.IsNullOrEmpty(dev) && dev != id)
-            return Error(403, $"request names device '{dev}', this is '{id}'");
         if (!c.LoggedIn)
         {
             c.LoggedIn = true;
             Add("system", now, "info", "Han.Login", "han", c.User, $"login {{user={c.User}, peer={c.Peer}}}", "HAN", "Service technician logged in");
         }
         string[] seg = r.Path.Split('/', StringSplitOptions.RemoveEmptyEntries);
-        if (seg.Length < 3 || seg[0] != "smgw" || seg[1] != "hgp")
-            return Error(404, $"unknown resource '{r.Path}'");
         string subject = string.Join("/", seg.Skip(3)), method = r.Q("method") ?? "";
-        bool get = r.Method == "GET";
-        Reply NoMethod() => Error(501, $"method '{method}' is not supported on '{r.Path}'");
-        Reply NotAllowed() => Error(405, $"{r.Method} is not allowed on '{r.Path}?method={method}'");
-        switch (seg[2])
+        switch (string.Join("/", seg.Take(3)) + "?" + method + " " + r.Method)
         {
-            case "log":
-                if (method != "read") return NoMethod();
-                if (!get) return NotAllowed();
-                return LogRead(r, subject);
-            case "lmn":
-                if (!get) return NotAllowed();
-                if (method == "list" && subject == "") return LmnList(r);
-                if (method == "current" && subject != "") return LmnCurrent(subject, now);
-                return NoMethod();
-            case "evp":
-                if (!get) return NotAllowed();
-                return Evp(r, subject, method);
-            case "system":
-                if (subject != "") return Error(404, $"unknown resource '{r.Path}'");
-                if (method == "update") return get ? Core() : r.Method == "POST" ? Firmware(r, c, now) : NotAllowed();
-                if (!get) return NotAllowed();
-                if (method == "status") return r.Q("scope") == null ? Status(now) : Selftest(r.Q("scope"), c, now);
-                if (method == "reboot") return Reboot(c, now, "request");
-                return NoMethod();
-            case "network":
-                if (subject != "") return Error(404, $"unknown resource '{r.Path}'");
-                if (method != "") return NoMethod();
-                return get ? new Reply(200, new XElement(profile)) : r.Method == "POST" ? NetworkSet(r, c, now) : NotAllowed();
+            case "smgw/hgp/log?read GET": return LogRead(r, subject);
+            case "smgw/hgp/lmn?list GET": return LmnList(r);
+            case "smgw/hgp/lmn?current GET": return LmnCurrent(subject, now);
+            case "smgw/hgp/evp?status GET":
+            case "smgw/hgp/evp?current GET":
+            case "smgw/hgp/evp?query GET": return Evp(r, subject, method);
+            case "smgw/hgp/system?update GET": return Core();
+            case "smgw/hgp/system?update POST": return Firmware(r, c, now);
+            case "smgw/hgp/system?status GET": return r.Q("scope") == null ? Status(now) : Selftest(r.Q("scope"), c, now);
+            case "smgw/hgp/system?reboot GET": return Reboot(c, now, "request");
+            case "smgw/hgp/network? GET": return new Reply(200, new XElement(profile));
+            case "smgw/hgp/network? POST": return NetworkSet(r, c, now);
         }
-        return Error(404, $"unknown resource '{r.Path}'");
+        return Error(404, $"not found: {r.Method} {r.Target}");
     }
 
     #region log
@@ -352,13 +333,10 @@ sealed class Gateway
     #region lmn and evp
     Reply LmnList(Request r)
     {
-        string want = r.Q("interface");
-        var ifaces = meters.Select(m => m.Iface).Distinct().Where(i => want == null || i.Equals(want, StringComparison.OrdinalIgnoreCase)).ToList();
-        if (ifaces.Count == 0)
-            return Error(404, $"unknown interface '{want}'");
-        return new Reply(200, ifaces.Select(i => new XElement(Ns + "lmn-sensors", new XAttribute("interface", i),
+        string i = r.Q("interface");
+        return new Reply(200, new XElement(Ns + "lmn-sensors", new XAttribute("interface", i),
             meters.Where(m => m.Iface == i).Select(m => E("lmn-sensor", E("lmn-id", m.Id), E("address", m.Address), E("protocol", m.Protocol),
-                E("manufactor", m.Manufactor), E("medium", m.Medium), E("configured", m.Configured), E("connected", m.Connected))))));
+                E("manufactor", m.Manufactor), E("medium", m.Medium), E("configured", m.Configured), E("connected", m.Connected)))));
     }
 
     Reply LmnCurrent(string lmnId, DateTimeOffset now)
@@ -379,37 +357,26 @@ sealed class Gateway
         Meter m = meters.FirstOrDefault(x => x.Configured && x.Number == evpId);
         if (m == null)
             return Error(404, $"unknown evp-id '{evpId}' (known: {string.Join(", ", EvpIds)})");
-        string name = r.Q("list");
-        EvpList one = m.Lists.FirstOrDefault(l => l.Name == name);
-        if (name != null && one == null)
-            return Error(404, $"unknown list '{name}' (known: {string.Join(", ", m.Lists.Select(l => l.Name))})");
-        var lists = one == null ? m.Lists : new List<EvpList> { one };
-        switch (method)
-        {
-            case "status":
-                return new Reply(200, lists.Select(l => E("evp-status", E("evp-id", evpId), E("list", l.Name), E("count", l.Items.Count), E("max", EvpList.Max),
-                    E("stored", l.Stored), E("first", l.Items.Count > 0 ? Iso(l.Items[0].Time) : ""), E("last", l.Items.Count > 0 ? Iso(l.Items[^1].Time) : ""),
-                    E("memory", $"{100 * l.Items.Count / EvpList.Max}%"))));
-            case "current":
-                return new Reply(200, lists.Where(l => l.Items.Count > 0).Select(l => E("measurement-entry", E("list", l.Name), E("obis-id", m.Obis),
-                    E("value", l.Items[^1].Value), E("scaler", m.Scaler), E("unit", m.Unit), E("measurement-time", Iso(l.Items[^1].Time.AddSeconds(-1))))));
-            case "query":
-                if (one == null)
-                    return Error(400, "query needs a list filter (list=" + string.Join("|", m.Lists.Select(l => l.Name)) + ")");
-                string bad = Filters(r, out _, out long? count, out var from, out var to);
-                if (bad != null)
-                    return Error(400, bad);
-                var sel = Pick(Enumerable.Range(0, one.Items.Count).Select(i => one.Items[one.Items.Count - 1 - i]), x => x.Time.AddSeconds(2), from, to, count);
-                return new Reply(200, sel.Select(x => E("measurement-record",
-                    E("idx", x.Idx),
-                    E("status", E("meter", "00000000"), E("smgw", x.Smgw), E("ptb", "0")),
-                    E("signature", x.Signature ??= Sign($"{evpId}|{one.Name}|{x.Idx}|{Iso(x.Time)}|{m.Obis}|{x.Value}")),
-                    E("recording-time", Iso(x.Time.AddSeconds(2))),
-                    E("target-time", Iso(x.Time)),
-                    E("measurement-entry", E("obis-id", E("hex", m.ObisHex), E("decimal", m.Obis)), E("value", x.Value), E("scaler", m.Scaler),
-                        E("unit", m.Unit), E("measurement-time", Iso(x.Time.AddSeconds(-1)))))));
-        }
-        return Error(501, $"method '{method}' is not supported on evp");
+        if (method == "status")
+            return new Reply(200, m.Lists.Select(l => E("evp-status", E("evp-id", evpId), E("list", l.Name), E("count", l.Items.Count), E("max", EvpList.Max),
+                E("stored", l.Stored), E("first", l.Items.Count > 0 ? Iso(l.Items[0].Time) : ""), E("last", l.Items.Count > 0 ? Iso(l.Items[^1].Time) : ""),
+                E("memory", $"{100 * l.Items.Count / EvpList.Max}%"))));
+        if (method == "current")
+            return new Reply(200, m.Lists.Where(l => l.Items.Count > 0).Select(l => E("measurement-entry", E("list", l.Name), E("obis-id", m.Obis),
+                E("value", l.Items[^1].Value), E("scaler", m.Scaler), E("unit", m.Unit), E("measurement-time", Iso(l.Items[^1].Time.AddSeconds(-1))))));
+        EvpList one = m.Lists.First(l => l.Name == r.Q("list"));
+        string bad = Filters(r, out _, out long? count, out var from, out var to);
+        if (bad != null)
+            return Error(400, bad);
+        var sel = Pick(Enumerable.Range(0, one.Items.Count).Select(i => one.Items[one.Items.Count - 1 - i]), x => x.Time.AddSeconds(2), from, to, count);
+        return new Reply(200, sel.Select(x => E("measurement-record",
+            E("idx", x.Idx),
+            E("status", E("meter", "00000000"), E("smgw", x.Smgw), E("ptb", "0")),
+            E("signature", x.Signature ??= Sign($"{evpId}|{one.Name}|{x.Idx}|{Iso(x.Time)}|{m.Obis}|{x.Value}")),
+            E("recording-time", Iso(x.Time.AddSeconds(2))),
+            E("target-time", Iso(x.Time)),
+            E("measurement-entry", E("obis-id", E("hex", m.ObisHex), E("decimal", m.Obis)), E("value", x.Value), E("scaler", m.Scaler),
+                E("unit", m.Unit), E("measurement-time", Iso(x.Time.AddSeconds(-1)))))));
     }
     #endregion
 
@@ -466,8 +433,6 @@ sealed class Gateway
     Reply Firmware(Request r, Conn c, DateTimeOffset now)
     {
         string name = r.Q("filename");
-        if (string.IsNullOrEmpty(name))
-            return Error(400, "firmware update needs filename=...");
         if (r.Body.Length == 0)
             return Error(400, "firmware update without content");
         string previous = smgwVersion;
@@ -479,47 +444,17 @@ sealed class Gateway
         if (v.Success)
             smgwVersion = v.Value;
         Add("system", now, "info", "System.Update", "smgw", c.User, $"firmware {{file={name}, size={fwSize}, smgw={smgwVersion}}}", "SYS", "Firmware update installed");
-        bool reboot = r.Q("reboot") == "true";
-        if (reboot)
-            Reboot(c, now, "update");
+        Reboot(c, now, "update");
         return new Reply(200, E("firmware-update", E("filename", name), E("size", fwSize), E("sha256", fwHash), E("smgw", smgwVersion),
-            E("previous", previous), E("reboot", reboot), E("state", "installed")));
+            E("previous", previous), E("reboot", true), E("state", "installed")));
     }
     #endregion
 
     #region network
-    static readonly string Ip = @"^(25[0-5]|2[0-4][0-9]|[01]?[0-9][0-9]?)(\.(25[0-5]|2[0-4][0-9]|[01]?[0-9][0-9]?)){3}$";
-    static readonly Dictionary<string, string> Rules = new()
-    {
-        ["user"] = @"^[A-Za-z0-9_@\.\-]{0,255}$",
-        ["password"] = @"^[A-Za-z0-9_!%,:=~'@\-\+\*\.\?\[\]\{\}\^]{0,255}$",
-        ["pin"] = "^[0-9]{0,4}$",
-        ["providerid"] = "^[0-9]{0,6}$",
-        ["hostname"] = "^([A-F0-9][A-Z]{3}[A-F0-9]{2}[0-9]{8}|[0-9A-F]{0,18})$",
-        ["delay"] = "^[0-9]{1,3}[smhd]$",
-        ["duration"] = "^([0-9]{1,3}[smhd]|inf)$",
-        ["priority"] = "^([01]?[0-9]?[0-9]|2[0-4][0-9]|25[0-5])$",
-        ["ip"] = Ip,
-        ["netmask"] = Ip,
-    };
-
-    static bool Valid(string tag, string v)
-    {
-        if (v == "" && (tag == "gateway" || tag.StartsWith("server") || tag == "interval"))
-            return true;
-        if (Rules.TryGetValue(tag, out string re))
-            return Regex.IsMatch(v, re);
-        if (tag == "port")
-            return ushort.TryParse(v, out _);
-        if (tag == "interval")
-            return int.TryParse(v, out int i) && i >= 0 && i <= 86400;
-        return true;
-    }
-
     static string PathOf(XElement e, XElement top) =>
         string.Join("/", e.AncestorsAndSelf().TakeWhile(a => a != top).Reverse().Select(a => a.Name.LocalName));
 
-    // The posted values replace the profile's: matched by path, or by name when the name is unique; a value not posted becomes empty.
+    // The posted values replace the profile's, matched by path; a value not posted becomes empty.
     Reply NetworkSet(Request r, Conn c, DateTimeOffset now)
     {
         XElement src;
@@ -530,14 +465,11 @@ sealed class Gateway
         var values = new Dictionary<XElement, string>();
         foreach (XElement l in src.Descendants().Where(x => !x.HasElements))
         {
-            string path = PathOf(l, src), name = l.Name.LocalName, v = l.Value.Trim();
-            var named = leaves.Where(x => x.Name.LocalName == name).ToList();
-            XElement target = leaves.FirstOrDefault(x => PathOf(x, profile) == path) ?? (named.Count == 1 ? named[0] : null);
+            string path = PathOf(l, src);
+            XElement target = leaves.FirstOrDefault(x => PathOf(x, profile) == path);
             if (target == null)
                 return Error(400, $"unknown profile element '{path}'");
-            if (!Valid(name, v))
-                return Error(400, $"invalid value '{v}' for '{name}'");
-            values[target] = v;
+            values[target] = l.Value.Trim();
         }
         if (values.Count == 0)
             return Error(400, "no profile values in the request");

@@ -23,7 +23,8 @@ static class Program
 {
     static Gateway gw;
     static X509Certificate2 serverCert;
-    static string deviceId = "EDNT0012345678", digestUser, digestPass;
+    const string deviceId = "EDNT0012345678", serial = "12345678";
+    static string digestUser, digestPass;
 
     static int Main(string[] args)
     {
@@ -35,7 +36,6 @@ static class Program
             switch (args[i])
             {
                 case "--port": if (!int.TryParse(v, out port)) return Usage(); break;
-                case "--device-id": deviceId = v; break;
                 case "--state": state = Path.GetFullPath(v); break;
                 case "--digest":
                     int c = v.IndexOf(':');
@@ -46,11 +46,7 @@ static class Program
                 default: return Usage();
             }
         }
-        if (!Regex.IsMatch(deviceId, @"^[A-Za-z0-9\-]{1,64}$")) return Usage();
-        Match dm = Regex.Match(deviceId, "[0-9]{1,8}$");
-        string serial = dm.Success && long.Parse(dm.Value) != 0 ? long.Parse(dm.Value).ToString() : "1";
-
-        ECDsa key = MakeCertificates(state, serial, out string pfxPassword);
+        ECDsa key = MakeCertificates(state, out string pfxPassword);
         serverCert = X509Certificate2.CreateFromPemFile(Path.Combine(state, "server-cert.pem"), Path.Combine(state, "server-key.pem"));
         gw = new Gateway(deviceId, serial, port, key);
 
@@ -70,7 +66,7 @@ static class Program
 
     static int Usage()
     {
-        Console.Error.WriteLine("usage: Gateway [--port N] [--device-id ID] [--digest user:password] [--state DIR]");
+        Console.Error.WriteLine("usage: Gateway [--port N] [--digest user:password] [--state DIR]");
         return 2;
     }
 
@@ -79,14 +75,12 @@ static class Program
     static void Log(string text) => Console.WriteLine(DateTime.Now.ToString("HH:mm:ss ") + text);
 
     // Device certificate (CN <id>.SMGW, serialNumber) and a client certificate for the user as PEM pair and PFX.
-    static ECDsa MakeCertificates(string dir, string serial, out string pfxPassword)
+    static ECDsa MakeCertificates(string dir, out string pfxPassword)
     {
         Directory.CreateDirectory(dir);
         string P(string f) => Path.Combine(dir, f);
-        string cn = deviceId + ".SMGW";
-        if (!File.Exists(P("server-key.pem")) || !File.Exists(P("server-cert.pem"))
-            || X509Certificate2.CreateFromPem(File.ReadAllText(P("server-cert.pem"))).GetNameInfo(X509NameType.SimpleName, false) != cn)
-            WritePair(P("server-cert.pem"), P("server-key.pem"), cn, serial, "1.3.6.1.5.5.7.3.1");
+        if (!File.Exists(P("server-key.pem")) || !File.Exists(P("server-cert.pem")))
+            WritePair(P("server-cert.pem"), P("server-key.pem"), deviceId + ".SMGW", serial, "1.3.6.1.5.5.7.3.1");
         if (!File.Exists(P("client-key.pem")) || !File.Exists(P("client-cert.pem")) || !File.Exists(P("client.pfx")) || !File.Exists(P("client-pfx-password.txt")))
         {
             WritePair(P("client-cert.pem"), P("client-key.pem"), "gateway-standin-client", null, "1.3.6.1.5.5.7.3.2");
@@ -240,8 +234,8 @@ static class Program
 
     static string Reason(int code) => code switch
     {
-        200 => "OK", 201 => "Created", 202 => "Accepted", 400 => "Bad Request", 401 => "Unauthorized", 403 => "Forbidden",
-        404 => "Not Found", 405 => "Method Not Allowed", 501 => "Not Implemented", 503 => "Service Unavailable", _ => "Internal Server Error",
+        200 => "OK", 202 => "Accepted", 400 => "Bad Request", 401 => "Unauthorized",
+        404 => "Not Found", 503 => "Service Unavailable", _ => "Internal Server Error",
     };
 
     // RFC 7616 digest with SHA-256 and qop=auth, for this connection's nonce and the uri the client names.
