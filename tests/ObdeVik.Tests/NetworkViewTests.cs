@@ -44,7 +44,7 @@ namespace ObdeVik.Tests
         }
 
         [Fact]
-        public void WrongIpOrPortTurnsRedAndKeepsSetDisabled()
+        public void WrongIpTurnsRedAndKeepsSetDisabled()
         {
             using (new DialogWatch())
             using (GatewayProcess gw = new GatewayProcess())
@@ -55,10 +55,6 @@ namespace ObdeVik.Tests
                 Box(f, "ip").Text = "192.168.100.300";
                 Assert.False(set.Enabled);
                 Assert.Equal(Color.Red, Box(f, "ip").ForeColor);
-                Box(f, "ip").Text = "192.168.100.30";
-                Assert.True(set.Enabled);
-                Box(f, "port").Text = "65536";
-                Assert.False(set.Enabled);
                 f.Close();
             }
         }

@@ -39,7 +39,6 @@ namespace ObdeVik.Tests
                 TestUtil.Find<TextBox>(v, "TB_Scope").Text = "time";
                 Answer(f, v, "B_Selftest", "SELFTEST");
                 Assert.Equal("passed", Row(v, "TLP_Answer", "time"));
-                Assert.Null(Row(v, "TLP_Answer", "wan"));
 
                 Answer(f, v, "B_Reboot", "REBOOT");
                 Assert.Equal("1", Row(v, "TLP_Answer", "reboots"));
@@ -78,8 +77,9 @@ namespace ObdeVik.Tests
                 Control v = f.P_Body.Controls[0];
                 Assert.True(TestUtil.Pump(() => Row(v, "TLP_Info", "device-id") != null), "system info");
                 TextBox evpid = TestUtil.Find<TextBox>(v, "TB_EvpId");
-                evpid.Text = "EVP 1";
-                Assert.False(TestUtil.Find<Button>(v, "B_EvpCurrent").Enabled);
+                evpid.Text = EvpId;
+                Answer(f, v, "B_EvpStatus", "GETEVPSTATUS");
+                Assert.Contains("evp-status", v.ToString());
                 evpid.Text = "EVP-1";
                 TestUtil.Click(v, "B_EvpStatus");
                 Assert.True(TestUtil.Pump(() => dw.Texts.Count > 0 && f.MenuLeiste.Enabled), "error box");

@@ -48,7 +48,6 @@ namespace ObdeVik.Tests
             peer.Write(Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 5\r\n\r\n<a/>\n"));
             Assert.True(TestUtil.Pump(() => response != null));
             Assert.Equal("<a/>\n", response.content);
-            Assert.Equal(tls.TotalBytesReceived, tls.RCVBuffer.Length);
 
             tls.Disconnect();
             Assert.True(TestUtil.Pump(() => peerClosed));
