@@ -215,9 +215,9 @@ sealed class Gateway
     static string Filters(Request r, out long? id, out long? count, out DateTimeOffset? from, out DateTimeOffset? to) =>
         new[] { Number(r, "id", out id), Number(r, "count", out count), When(r, "from", out from), When(r, "to", out to) }.FirstOrDefault(b => b != null);
 
-    // newest first, within from..to (both inclusive), at most count
-    static IEnumerable<T> Pick<T>(IEnumerable<T> newestFirst, Func<T, DateTimeOffset> time, DateTimeOffset? from, DateTimeOffset? to, long? count) =>
-        newestFirst.Where(x => (from == null || time(x) >= from) && (to == null || time(x) <= to)).Take((int)Math.Min(count ?? int.MaxValue, int.MaxValue));
+    // the items (oldest first) newest first, within from..to (both inclusive), at most count
+    static IEnumerable<T> Pick<T>(IEnumerable<T> oldestFirst, Func<T, DateTimeOffset> time, DateTimeOffset? from, DateTimeOffset? to, long? count) =>
+        oldestFirst.Reverse().Where(x => (from == null || time(x) >= from) && (to == null || time(x) <= to)).Take((int)Math.Min(count ?? int.MaxValue, int.MaxValue));
     #endregion
 
     #region state over time
@@ -322,7 +322,7 @@ sealed class Gateway
         string bad = Filters(r, out long? idMax, out long? count, out var from, out var to);
         if (bad != null)
             return Error(400, bad);
-        var sel = Pick(Enumerable.Range(0, list.Count).Select(i => list[list.Count - 1 - i]).Where(e => idMax == null || e.Id <= idMax), e => e.Time, from, to, count);
+        var sel = Pick(list.Where(e => idMax == null || e.Id <= idMax), e => e.Time, from, to, count);
         return new Reply(200, sel.Select(e => new XElement(Ns + "audit-record", new XAttribute("id", e.Id),
             E("domain", domain), E("level", e.Level), E("event-id", e.Event), E("subject", e.Subject), E("user", e.User),
             E("audit-time", Iso(e.Time)), E("message", e.Message), E("interface", e.Iface), E("description", e.Description),
@@ -368,7 +368,7 @@ sealed class Gateway
         string bad = Filters(r, out _, out long? count, out var from, out var to);
         if (bad != null)
             return Error(400, bad);
-        var sel = Pick(Enumerable.Range(0, one.Items.Count).Select(i => one.Items[one.Items.Count - 1 - i]), x => x.Time.AddSeconds(2), from, to, count);
+        var sel = Pick(one.Items, x => x.Time.AddSeconds(2), from, to, count);
         return new Reply(200, sel.Select(x => E("measurement-record",
             E("idx", x.Idx),
             E("status", E("meter", "00000000"), E("smgw", x.Smgw), E("ptb", "0")),
