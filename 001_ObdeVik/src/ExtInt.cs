@@ -47,7 +47,7 @@ namespace ObdeVik
             } else {
                 work = tmp;
             }
-            if (isMSB) Array.Reverse(tmp);
+            if (!isMSB) Array.Reverse(work);
             string s = work.AsHex(removeSplitter);
             if (removeLeadingZero) {
                 s = s.StartsWith("0") ? s.SubstringFrom("0") : s;
