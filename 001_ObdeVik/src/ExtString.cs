@@ -539,7 +539,7 @@ namespace ObdeVik
                 int idx = 0;
                 while ((start = text.IndexOf(musterAnfang, idx)) != -1)
                 {
-                    start++; // start hinter musterAnfang
+                    start += musterAnfang.Length; // start hinter musterAnfang
                     idx = text.IndexOf(musterEnde, start);
                     if (idx == -1) break;
                     res.Add(text.Substring(start, idx - start));
@@ -566,7 +566,7 @@ namespace ObdeVik
                 int ss_index = text.IndexOf(startOfList);
                 if (ss_index >= 0)
                 {
-                    string sso = text.Substring(ss_index + 1);
+                    string sso = text.Substring(ss_index + startOfList.Length);
                     int ss_end_index = sso.IndexOf(endOfList);
                     if (ss_end_index >= 0)
                     {
