@@ -195,6 +195,7 @@ namespace ObdeVik
         /// <param name="insertThis">string to insert between findFirst and following char</param>
         public static string InsertInto(this string text, string findFirst, string insertThis)
         {
+            if (!text.IsNullOrEmpty() && !text.Contains(findFirst)) return text;
             string first = text.SubstringTo(findFirst, false);
             string last = text.SubstringFrom(findFirst);
             return first + insertThis + last; ;
