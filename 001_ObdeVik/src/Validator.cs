@@ -34,10 +34,9 @@ namespace ObdeVik
             if (text.StartsWith(IgnoreChar.ToString())) return;
 
             var g = (byte)key;
-            var ok = g >= rangeMin && g <= rangeMax;
-            // A non-empty exclusion list replaces the range test entirely, so a character outside
-            // the range passes when it is not in the list.
-            if (!except.IsNullOrEmpty()) ok = !except.Contains(g);
+            var ok = key >= rangeMin && key <= rangeMax;
+            // A non-empty exclusion list rejects its characters inside the range as well.
+            if (!except.IsNullOrEmpty()) ok = ok && !except.Contains(g);
 
             con.ForeColor = ok ? Color.Black : Color.Red;
 
@@ -89,7 +88,6 @@ namespace ObdeVik
             if (tb.TextLength == tb.MaxLength || tb.Text.StartsWith(IgnoreChar.ToString())) return;
 
             int startOriginal = tb.SelectionStart;
-            if (tb.Text.Length >= startOriginal && startOriginal != 0) startOriginal--;
             var getOriginail = tb.TextLength;
 
             var match = Regex.Match(tb.Text, IPV4);
