@@ -130,7 +130,6 @@ namespace ObdeVik
 
         public static Control GetControlByTagRecursive(this Control con, string tag, System.Type type = null)
         {
-            // A type filter applies only at this level, because the recursive call passes no type.
             if (con.Tag?.ToString() == tag)
             {
                 if (type == null || type == con.GetType())
@@ -139,7 +138,7 @@ namespace ObdeVik
 
             foreach (var c in con.Controls)
             {
-                var ctr = ((Control)c).GetControlByTagRecursive(tag);
+                var ctr = ((Control)c).GetControlByTagRecursive(tag, type);
                 if (ctr != null)
                     return ctr;
             }
@@ -240,8 +239,7 @@ namespace ObdeVik
         {
             if (con == null)
                 return;
-            // The parent, not the added child, is set to fill.
-            con.Dock = DockStyle.Fill;
+            toadd.Dock = DockStyle.Fill;
             con.Controls.Add(toadd);
         }
 
