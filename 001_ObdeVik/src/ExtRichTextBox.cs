@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Drawing;
 
@@ -100,7 +101,6 @@ namespace ObdeVik
             rtb.Select(wortIndex, suchwort.Length);
             rtb.SelectionBackColor = colorSingleSelect;
             rtb.ScrollToCaret();
-            wortIndex = wortIndex - 1;
           }
         }
         else
@@ -128,7 +128,7 @@ namespace ObdeVik
       // The header line gives the column names, split on ';' only, with no quoting.
       string[] Header = rtb.Lines[startLineIdx].Split(';');
       int iHeads = Header.Count();
-      endLineIdx = iHeads;
+      endLineIdx = iMaxLine;
       int i;
       for (int row = startLineIdx + 1; row < iMaxLine; row++)
       {
@@ -223,10 +223,13 @@ namespace ObdeVik
       StringBuilder sb = new StringBuilder(myRtb.Rtf);
       ChangeColortable(myRtb, ref sb, color);
 
-      // Wraps every occurrence of word in the RTF source. \highlight3 refers to entry 3 of the
-      // table written above, and \highlight0 ends the highlight.
-      sb.Replace(word, @"\highlight3 " + word + @"\highlight0 ");
-      myRtb.Rtf = sb.ToString();
+      // Wraps every occurrence of word in the text from the first \pard on, past the font and
+      // colour tables; control words there are matched first and kept. \highlight3 refers to
+      // entry 3 of the table written above, and \highlight0 ends the highlight.
+      string rtf = sb.ToString();
+      int body = Math.Max(0, rtf.IndexOf(@"\pard"));
+      myRtb.Rtf = rtf.Substring(0, body) + Regex.Replace(rtf.Substring(body), @"(\\[a-zA-Z]+-?\d* ?|\\'..|\\.)|" + Regex.Escape(word),
+        m => m.Groups[1].Success ? m.Value : @"\highlight3 " + m.Value + @"\highlight0 ");
 
       myRtb.StopSelection();
       myRtb.ResumeLayout();
