@@ -563,8 +563,8 @@ namespace ObdeVik
             {
                 dgv.Rows.Add(numLines);
                 // Only the rows just added get false checkbox values. Older rows keep their
-                // values.
-                dgv.InitializeCheckBoxValues(dgv.Rows.Count - numLines);
+                // values. The new-row placeholder stays last, behind the added rows.
+                dgv.InitializeCheckBoxValues(dgv.Rows.Count - numLines - (dgv.AllowUserToAddRows ? 1 : 0));
                 dgv.UpdateIndexColumn();
             }
         }
@@ -657,7 +657,7 @@ namespace ObdeVik
                     minRowIndex = cell.RowIndex;
                 }
             }
-            if (maxRowIndex == dgv.Rows.Count - 1)
+            if (maxRowIndex == dgv.Rows.Count - 1 || dgv.Rows[maxRowIndex + 1].IsNewRow)
             {
                 return;
             }
