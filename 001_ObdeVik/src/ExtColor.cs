@@ -15,8 +15,8 @@ namespace ObdeVik
 
         public static Color GetRandomColor()
         {
-            // The same maximum applies to every channel.
-            int max = 255;
+            // The same maximum applies to every channel; it is exclusive, so 256 lets a channel reach 255.
+            int max = 256;
             return Color.FromArgb(ExtInt.GetRandomValue(max), ExtInt.GetRandomValue(max), ExtInt.GetRandomValue(max));
         }
 

@@ -1457,9 +1457,8 @@ namespace ObdeVik
                 return 0;
             }
             int count = 0;
-            // The condition colIndex > 0 means column 0 always gives a count of 0. Empty cells are
-            // never counted.
-            if (colIndex > 0 && value != null)
+            // Empty cells are never counted.
+            if (colIndex >= 0 && value != null)
             {
                 string text = value.ToString();
                 object cellVal;

@@ -31,7 +31,10 @@ namespace ObdeVik
           Bitmap bmp = new Bitmap(form.Width, form.Height);
           // The 7 pixel inset on each side trims the window border; the bitmap keeps the full
           // size, so a 14 pixel strip stays blank at right and bottom.
-          Graphics.FromImage(bmp).CopyFromScreen(form.Location.X + 7, form.Location.Y + 7, 0, 0, new Size(form.Width - 14, form.Height - 14));
+          using (Graphics g = Graphics.FromImage(bmp))
+            g.CopyFromScreen(form.Location.X + 7, form.Location.Y + 7, 0, 0, new Size(form.Width - 14, form.Height - 14));
+          if (img != null)
+            img.Dispose();
           img = bmp;
 
 					// Rotated so that a wide window fits the long edge of a portrait page.
@@ -65,7 +68,10 @@ namespace ObdeVik
     {
       Bitmap bmp = new System.Drawing.Bitmap(form.Width, form.Height);
       // Same inset capture as Print; the bitmap is kept in the shared image field.
-      Graphics.FromImage(bmp).CopyFromScreen(form.Location.X + 7, form.Location.Y + 7, 0, 0, new Size(form.Width - 14, form.Height - 14));
+      using (Graphics g = Graphics.FromImage(bmp))
+        g.CopyFromScreen(form.Location.X + 7, form.Location.Y + 7, 0, 0, new Size(form.Width - 14, form.Height - 14));
+      if (img != null)
+        img.Dispose();
       img = bmp;
 
 			SaveFileDialog saveFileDialog = new SaveFileDialog();
@@ -75,7 +81,7 @@ namespace ObdeVik
       saveFileDialog.Title = "Speichern als Screenshot";
       saveFileDialog.CheckPathExists = true;
       if (saveFileDialog.ShowDialog() == DialogResult.OK)
-				img.Save(saveFileDialog.FileName);
+				img.Save(saveFileDialog.FileName, System.Drawing.Imaging.ImageFormat.Jpeg);
 		}
   }
 }
