@@ -247,9 +247,8 @@ namespace ObdeVik
                 foreach (TreeNode child in node.Nodes)
                 {
                     nodeIndex++;
-                    // The cast reads the Tag of the node being walked, not the child. A Tag that
-                    // is null or is not a Dictionary<string,string> throws here.
-                    System.Collections.Generic.Dictionary<string, string> dic = (Dictionary<string, string>)node.Tag;
+                    // A Tag that is null or is not a Dictionary<string,string> throws here.
+                    System.Collections.Generic.Dictionary<string, string> dic = (Dictionary<string, string>)child.Tag;
 
                     // An entry whose only dictionary key equals the child's ToolTipText counts as
                     // one extra line. Any other entry counts as two, one for the opening tag and
@@ -416,16 +415,22 @@ namespace ObdeVik
                 {
                     foreach (TreeNode child2 in node.Nodes)
                     {
-                        if (string.Compare(child1.Text, child2.Text) > 0)
+                        // The nodes before child1 are already sorted; child1 goes before the
+                        // first of them with a greater text.
+                        if (child2 == child1)
                         {
-                            string sCh1Name = child2.Name;
-                            TreeNode tmpTreeNode = (TreeNode)child2.Clone();
+                            break;
+                        }
+                        if (string.Compare(child2.Text, child1.Text) > 0)
+                        {
+                            string sCh1Name = child1.Name;
+                            TreeNode tmpTreeNode = (TreeNode)child1.Clone();
 
-                            child2.Remove();
+                            child1.Remove();
                             tmpTreeNode.Name = sCh1Name;
                             tmpTreeNode.ExpandAll();
 
-                            node.Nodes.Insert(0, tmpTreeNode);
+                            node.Nodes.Insert(child2.Index, tmpTreeNode);
                             // Leaving the inner loop is required because Nodes was changed during
                             // enumeration.
                             break;
@@ -768,9 +773,9 @@ namespace ObdeVik
                 sCh = dic[key];
                 // '&' is escaped first so that the entities added for '<' and '>' are not escaped
                 // again. Each character is skipped when its entity already occurs anywhere in the
-                // value. Because of that, a value holding both a raw '&' and "&amp;" is left
-                // unchanged. Example: a&b<c becomes a&amp;b&lt;c.
-                if (sCh.Contains("&") == true && sCh.Contains("&amp;") == false)
+                // value, and '&' also when "&lt;" or "&gt;" does. Because of that, a value holding
+                // both a raw '&' and an entity keeps the raw '&'. Example: a&b<c becomes a&amp;b&lt;c.
+                if (sCh.Contains("&") == true && sCh.Contains("&amp;") == false && sCh.Contains("&lt;") == false && sCh.Contains("&gt;") == false)
                 {
                     sCh = sCh.Replace("&", "&amp;");
                     tagsChanged = true;
@@ -853,8 +858,7 @@ namespace ObdeVik
 
             TreeNode parent = node.Parent;
             node.Remove();
-            // This requires a parent. Normalize and RemoveSpace call it on nodes that may be the
-            // root.
+            // This requires a parent, so Normalize and RemoveSpace do not call it on the root.
             parent.Nodes.Add(nodeReCreated);
 
             return nodeReCreated;
@@ -1321,11 +1325,11 @@ namespace ObdeVik
 
             if (rekursiv == true)
             {
-                foreach (TreeNode n in node.Nodes)
+                // A recreated child moves to the end, so the children are walked from a copy.
+                foreach (TreeNode n in node.Nodes.Cast<TreeNode>().ToList())
                 {
-                    // Each child overwrites the flag, so the returned value comes from the last
-                    // child visited when rekursiv is set.
-                    normalized = n.Normalize(rekursiv);
+                    // The flag is set when the node or any node below it changed.
+                    normalized |= n.Normalize(rekursiv);
                 }
             }
             return normalized;
@@ -1341,7 +1345,8 @@ namespace ObdeVik
             {
                 return;
             }
-            if (node.ToolTipText == name)
+            // The root is never recreated because RecreateNode needs a parent.
+            if (node.ToolTipText == name && node.Parent != null)
             {
                 Dictionary<string, string> dic = (Dictionary<string, string>)node.Tag;
                 Dictionary<string, string> dicNeu = new Dictionary<string, string>();
@@ -1356,7 +1361,7 @@ namespace ObdeVik
 
             if (rekursiv == true)
             {
-                foreach (TreeNode n in node.Nodes)
+                foreach (TreeNode n in node.Nodes.Cast<TreeNode>().ToList())
                 {
                     n.RemoveSpace(name, true);
                 }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
 using System.Xml;
 using Xunit;
 
@@ -43,6 +44,31 @@ namespace ObdeVik.Tests
             Assert.Equal("2", dic["status/smgw"]);
             Assert.Equal("1-0:1.8.0*255", dic["measurement-entry/obis-id/decimal"]);
             Assert.Equal("42|43", dic["measurement-entry/value"]);
+        }
+
+        [Fact]
+        public void TreeNodesAreNormalizedSortedIndexedAndEscapedEachOnce()
+        {
+            TreeNode root = ExtensionTreeNode.CreateTreeNode("a", new Dictionary<string, string> { { "x", "1 2" } });
+            foreach (string v in new[] { " 3 4", " 5 6", " 7 8" })
+                root.AppendTreeNodeUnsorted("a", "x", v);
+            root.Normalize();
+            Assert.Equal(new[] { "<a x=\"3 4\">", "<a x=\"5 6\">", "<a x=\"7 8\">" }, root.Nodes.Cast<TreeNode>().Select(n => n.Text));
+            root.RemoveSpace("a");
+            Assert.Equal(new[] { "<a x=\"34\">", "<a x=\"56\">", "<a x=\"78\">" }, root.Nodes.Cast<TreeNode>().Select(n => n.Text));
+
+            root = ExtensionTreeNode.CreateTreeNode("r", null);
+            foreach (string name in new[] { "c", "a", "d", "b" })
+                root.AppendTreeNodeUnsorted(name, null, null);
+            root.SortNodeByText(false);
+            Assert.Equal(new[] { "<a>", "<b>", "<c>", "<d>" }, root.Nodes.Cast<TreeNode>().Select(n => n.Text));
+
+            TreeNode w = root.Nodes[0].AppendTreeNodeUnsorted("w", "x", "2");
+            root.Nodes[0].Nodes.Insert(0, ExtensionTreeNode.CreateTreeNode("v", new Dictionary<string, string> { { "v", "a&lt;b>c" } }));
+            int index = 0;
+            Assert.True(root.GetXMLNodeIndex(w.Name, ref index));
+            Assert.Equal(8, index);
+            Assert.Equal("<v>a&lt;b&gt;c</v>", root.Nodes[0].Nodes[0].FormatNodeTextToXMLSpecialCharacters());
         }
     }
 }
