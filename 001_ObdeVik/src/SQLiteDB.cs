@@ -439,7 +439,12 @@ namespace ObdeVik
 				foreach (string col in dicColVal.Keys)
 				{
 					// An unknown key gives index -1, and UpdateColumnValue then skips it silently.
-					this.UpdateColumnValue(tableID, colNames.IndexOf(col), dicColVal[col], where);
+					// A failed column rolls back the columns updated before it.
+					if (!this.UpdateColumnValue(tableID, colNames.IndexOf(col), dicColVal[col], where))
+					{
+						transaction.Rollback();
+						return;
+					}
 				}
 
 				// End the transaction and commit the changes.
@@ -491,11 +496,11 @@ namespace ObdeVik
 			}
       return value;
     }
-		public void UpdateColumnValue(int tableID, int columnID, string value, string where = "")
+		public bool UpdateColumnValue(int tableID, int columnID, string value, string where = "")
 		{
-			// Negative ids are ignored.
+			// Negative ids are ignored, and count as done.
 			if (tableID < 0 || columnID < 0)
-				return;
+				return true;
 			try
 			{
 				using (SQLiteCommand command = new SQLiteCommand(connection))
@@ -517,7 +522,9 @@ namespace ObdeVik
 			catch (Exception ex)
 			{
 				MessageBox.Show(ex.Message, "SQLiteDB SetColumnValue Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return false;
 			}
+			return true;
 		}
     public bool DeleteFrom(int tableID, string condition)
     {

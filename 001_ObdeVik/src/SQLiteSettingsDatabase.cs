@@ -276,8 +276,10 @@ namespace ObdeVik {
                         // Füge unter 'len' fehlende Spaltenname hinzu
                         for(int i = len; i < lOfColumns.Count; i++) {
                             string colName = lOfColumns[i];
-                            // Errors here are swallowed by CustomSelect.
+                            // Errors here are swallowed by CustomSelect. The existing row takes
+                            // the new setting's default, which the ignored insert would not write.
                             CustomSelect("ALTER TABLE " + tableName + " ADD COLUMN " + colName);
+                            UpdateTableValue(tableName, colName, dicDefaults[colName]);
                         }
                     }
                 }

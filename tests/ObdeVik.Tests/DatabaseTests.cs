@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.IO;
 using Xunit;
 
 namespace ObdeVik.Tests
@@ -24,6 +26,26 @@ namespace ObdeVik.Tests
             Assert.Equal(100, db.GetLongSetting(colOptions.countlimit));
             Assert.Equal(5, db.GetNumTableRows(tables.version, ""));
             db.Deinit();
+        }
+
+        [Fact]
+        public void AFailedColumnUpdateRollsTheRowBackAndANewSettingGetsItsDefault()
+        {
+            SQLiteDB db = new SQLiteDB(Path.Combine(TestUtil.TempDir(), "t.db"));
+            db.AddTable("t", new List<string> { "id", "name" });
+            db.AddTableRow(0, new Dictionary<string, string> { { "name", "a" } });
+            db.AddTableRow(0, new Dictionary<string, string> { { "name", "b" } });
+            using (DialogWatch dw = new DialogWatch())
+                db.UpdateTableRow(0, new Dictionary<string, string> { { "name", "c" }, { "id", "1" } }, "id=2");
+            Assert.Equal("b", db.GetColumnValue(0, 1, "id=2"));
+            db.Close();
+
+            FileIO.CheckOrCreateDir(FileIO.PATH_STORE);
+            FileIO.DeleteFile(FileIO.PATH_STORE + "sys.db");
+            new SQLiteSettingsDatabase(FileIO.PATH_STORE + "sys.db", 1, new Dictionary<string, string> { { "a", "1" } }, true).Close();
+            SQLiteSettingsDatabase sys = new SQLiteSettingsDatabase(FileIO.PATH_STORE + "sys.db", 1, new Dictionary<string, string> { { "a", "1" }, { "b", "2" } }, true);
+            Assert.Equal("2", sys.GetSys("b"));
+            sys.Close();
         }
     }
 }
