@@ -18,9 +18,9 @@ namespace ObdeVik
                 return Color.White;
             using (ColorDialog cd = new ColorDialog())
             {
-                // Custom slot 0 is seeded with the current back colour and slot 1 with the
-                // caller's colour, so both can be picked again.
-                cd.CustomColors = new int[] { ColorTranslator.ToOle(b.BackColor), ColorTranslator.ToOle(customColor) };
+                // Custom slot 0 is seeded with the caller's colour and slot 1 with the current
+                // back colour, so both can be picked again.
+                cd.CustomColors = new int[] { ColorTranslator.ToOle(customColor), ColorTranslator.ToOle(b.BackColor) };
                 cd.Color = b.BackColor;
                 if (cd.ShowDialog() == DialogResult.OK)
                     b.BackColor = cd.Color;

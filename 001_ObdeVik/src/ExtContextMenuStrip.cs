@@ -14,9 +14,8 @@ namespace ObdeVik
 
             for (int i = 0; i < icount; i++)
             {
-                // Only exact ToolStripMenuItem types are copied; every other item is cast as a
-                // separator and must be one.
-                if (import[i].GetType() == typeof(ToolStripMenuItem))
+                // Menu items and separators are copied; other items are skipped.
+                if (import[i] is ToolStripMenuItem)
                 {
                     var impitem = (ToolStripMenuItem)import[i];
                     // Disabled menu items are not copied.
@@ -38,7 +37,7 @@ namespace ObdeVik
                         cms.Items.Add(tmi);
                     }
                 }
-                else
+                else if (import[i] is ToolStripSeparator)
                 {
                     var impitem = (ToolStripSeparator)import[i];
                     ToolStripSeparator sep = new ToolStripSeparator();

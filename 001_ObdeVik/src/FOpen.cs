@@ -233,7 +233,8 @@ namespace ObdeVik
 			bool keyCode = e.KeyCode == Keys.Return;
 			if (keyCode)
 			{
-				ShowSubfoldersForNode(TV.SelectedNode);
+				// Falls back to the root node as a selection change does.
+				CB_Filter_SelectedIndexChanged(sender, e);
 			}
 		}
 

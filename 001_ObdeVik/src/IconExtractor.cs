@@ -52,8 +52,10 @@ namespace ObdeVik
 				IntPtr handle = SafeNativeMethods.ExtractAssociatedIcon(new HandleRef(null, IntPtr.Zero), iconPath, ref index);
 				if (handle != IntPtr.Zero)
 				{
-					// The icon wraps the native handle without copying it.
-					return Icon.FromHandle(handle);
+					// The icon returned owns a copy of the handle, so the native one is destroyed.
+					Icon icon = (Icon)Icon.FromHandle(handle).Clone();
+					SafeNativeMethods.DestroyIcon(handle);
+					return icon;
 				}
 			}
 			return null;
@@ -64,6 +66,9 @@ namespace ObdeVik
 		{
 			[DllImport("shell32.dll", EntryPoint = "ExtractAssociatedIcon", CharSet = CharSet.Auto)]
 			internal static extern IntPtr ExtractAssociatedIcon(HandleRef hInst, StringBuilder iconPath, ref int index);
+
+			[DllImport("user32.dll")]
+			internal static extern bool DestroyIcon(IntPtr hIcon);
 		}
 	}
 }

@@ -22,9 +22,10 @@ namespace ObdeVik {
                 return ExtString.AsString(B.BackColor);
             }
             set {
-                if(L.Text.StartsWith("Schrift"))
+                if(L.Text.StartsWith("Schrift")) {
                     B.Font = ExtString.ToFont(value);
-                else B.BackColor = ExtString.AsColor(value);
+                    B.Text = ExtString.AsString(B.Font);
+                } else B.BackColor = ExtString.AsColor(value);
             }
         }
 
