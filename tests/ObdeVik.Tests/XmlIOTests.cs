@@ -70,5 +70,50 @@ namespace ObdeVik.Tests
             Assert.Equal(8, index);
             Assert.Equal("<v>a&lt;b&gt;c</v>", root.Nodes[0].Nodes[0].FormatNodeTextToXMLSpecialCharacters());
         }
+
+        [Fact]
+        public void TextAndControlHelpersKeepOrderMarkersTypesAndPositions()
+        {
+            Assert.Equal("01020304", 0x01020304.AsHex(true, true));
+            Assert.Equal(new[] { "a", "b" }, "<<a>><<b>>".ExtractList("<<", ">>"));
+            Assert.Equal("abc", "abc".InsertInto("x", "-"));
+
+            Panel parent = new Panel(), inner = new Panel();
+            inner.Controls.Add(new Label { Tag = "t" });
+            parent.Controls.Add(inner);
+            Assert.Null(parent.GetControlByTagRecursive("t", typeof(TextBox)));
+            parent.AddFillControl(new TextBox { Tag = "f" });
+            Assert.Equal(DockStyle.Fill, parent.GetControlByTagRecursive("f").Dock);
+            Assert.Equal(DockStyle.None, parent.Dock);
+
+            RichTextBox rtb = new RichTextBox { Text = "abab" };
+            int at = 4;
+            rtb.MarkPrevSearch("ab", ref at);
+            rtb.MarkPrevSearch("ab", ref at);
+            Assert.Equal(0, at);
+            rtb.Text = "a;b;c\n1;2;3";
+            rtb.ToDictionary(0, out at);
+            Assert.Equal(2, at);
+
+            TextBox tb = new TextBox { Text = "a~" };
+            tb.SelectionStart = 2;
+            tb.CheckValue((byte)'a', (byte)'z', new List<byte> { (byte)'q' });
+            Assert.Equal(System.Drawing.Color.Red, tb.ForeColor);
+            tb.Text = "1.2.3.4";
+            tb.SelectionStart = 7;
+            tb.FormatIPAdress();
+            Assert.Equal(15, tb.SelectionStart);
+
+            Form f = TestUtil.NewParent();
+            DataGridView dgv = new DataGridView();
+            f.Controls.Add(dgv);
+            dgv.Columns.Add("c", "c");
+            dgv.Rows.Add("1");
+            dgv.Rows.Add("2");
+            dgv.CurrentCell = dgv.Rows[1].Cells[0];
+            dgv.MoveLineDown();
+            Assert.Equal("2", dgv.Rows[1].Cells[0].Value);
+            f.Dispose();
+        }
     }
 }
