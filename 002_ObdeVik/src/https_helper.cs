@@ -130,7 +130,7 @@ namespace ObdeVik
                         {
                             if (authHeaderValue[1] == ',')
                             {
-                                authHeaderValue = authHeaderValue.Substring(2, authHeaderValue.Length - 2);
+                                authHeaderValue = authHeaderValue.Substring(2, authHeaderValue.Length - 2).TrimStart(' ');
                                 position = 0;
                             }
                         }
@@ -142,14 +142,16 @@ namespace ObdeVik
 
         public void CreateResponseAuthHeader(string uri, string user, string password)
         {
-            string echo = "";
-            if (parsedRequestAuthHeader.TryGetValue("algorithm", out echo))
+            // Without an algorithm parameter the challenge means MD5 (RFC 7616).
+            string echo = "md5";
+            if (!parsedRequestAuthHeader.ContainsKey("algorithm") || parsedRequestAuthHeader.TryGetValue("algorithm", out echo))
             {
                 if (authMethod == "Digest")
                 {
                     System.Security.Cryptography.HashAlgorithm A1 = null;
+                    echo = echo.ToLower();
                     if (echo == "md5") { A1 = new System.Security.Cryptography.MD5CryptoServiceProvider(); }
-                    else if (echo == "sha256") { A1 = new System.Security.Cryptography.SHA256CryptoServiceProvider(); }
+                    else if (echo == "sha256" || echo == "sha-256") { A1 = new System.Security.Cryptography.SHA256CryptoServiceProvider(); }
                     else { return; }
 
                     string realm = "";
@@ -172,14 +174,12 @@ namespace ObdeVik
                                 int tnc = 1;
                                 string snc = "";
                                 if (parsedRequestAuthHeader.TryGetValue("nc", out snc) && int.TryParse(snc, out tnc)) { tnc++; }
-                                string zeros = "";
-                                for (int i = 32; i > 0; i--) { zeros += "0"; }
-                                snc = tnc.ToString(zeros);
+                                snc = tnc.ToString("x8");
                                 string hexcnonce = System.BitConverter.ToString(cnonce).Replace("-", "").ToLower();
                                 string qop = "auth";
                                 string responsedigest = System.BitConverter.ToString(A1.ComputeHash(System.Text.Encoding.ASCII.GetBytes(ha1 + ":" + nonce + ":" + snc + ":" + hexcnonce + ":" + qop + ":" + ha2))).Replace("-", "").ToLower();
 
-                                ResponseAuthValue = authMethod + " username=\"" + user + "\",realm=\"" + realm + "\",nonce=\"" + nonce + "\",uri=\"" + reqUri + "\",qop=\"" + qop + "\",nc=\"" + snc + "\",cnonce=\"" + hexcnonce + "\",response=\"" + responsedigest + "\"";
+                                ResponseAuthValue = authMethod + " username=\"" + user + "\",realm=\"" + realm + "\",nonce=\"" + nonce + "\",uri=\"" + reqUri + "\",qop=\"" + qop + "\",nc=" + snc + ",cnonce=\"" + hexcnonce + "\",response=\"" + responsedigest + "\"";
                             }
                         }
                     }
@@ -524,7 +524,7 @@ namespace ObdeVik
 
         public bool AddContent(string _content, ref string _error)
         {
-            if (content.Length <= contentLength)
+            if (content.Length <= contentLength && contentLength != 0)
             {
                 content += _content;
                 if (content.Length == contentLength)
@@ -550,7 +550,7 @@ namespace ObdeVik
         {
             string contentType = "";
             headers.TryGetValue("Content-Type", out contentType);
-            if (content.Length > 0 && contentType != "")
+            if (content.Length > 0 && !String.IsNullOrEmpty(contentType))
             {
                 if (contentType != "application/hgp;encap=gzip"
                     && contentType != "application/hgp;encap=xml"

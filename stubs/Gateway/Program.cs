@@ -244,11 +244,12 @@ static class Program
         if (auth == null || !auth.StartsWith("Digest "))
             return false;
         var f = new Dictionary<string, string>();
-        foreach (Match m in Regex.Matches(auth, "(\\w+)=\"([^\"]*)\""))
-            f[m.Groups[1].Value] = m.Groups[2].Value;
+        // values are quoted strings or tokens (nc is a token of 8 hex digits)
+        foreach (Match m in Regex.Matches(auth, "(\\w+)=(?:\"([^\"]*)\"|([^\",\\s]*))"))
+            f[m.Groups[1].Value] = m.Groups[2].Success ? m.Groups[2].Value : m.Groups[3].Value;
         string F(string k) => f.TryGetValue(k, out string v) ? v : "";
         static string H(string s) => Convert.ToHexStringLower(SHA256.HashData(Encoding.ASCII.GetBytes(s)));
-        if (F("username") != digestUser || F("realm") != deviceId || F("nonce") != nonce || F("qop") != "auth")
+        if (F("username") != digestUser || F("realm") != deviceId || F("nonce") != nonce || F("qop") != "auth" || !Regex.IsMatch(F("nc"), "^[0-9a-f]{8}$"))
             return false;
         string ha1 = H($"{digestUser}:{deviceId}:{digestPass}"), ha2 = H($"{method}:{F("uri")}");
         return H($"{ha1}:{nonce}:{F("nc")}:{F("cnonce")}:auth:{ha2}") == F("response");

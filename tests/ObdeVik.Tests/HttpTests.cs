@@ -15,7 +15,7 @@ namespace ObdeVik.Tests
 
     public class HttpTests
     {
-        static string Hex(string s) { return System.BitConverter.ToString(SHA256.Create().ComputeHash(Encoding.ASCII.GetBytes(s))).Replace("-", "").ToLower(); }
+        static string Hex(string s, HashAlgorithm h = null) { return System.BitConverter.ToString((h ?? SHA256.Create()).ComputeHash(Encoding.ASCII.GetBytes(s))).Replace("-", "").ToLower(); }
 
         [Fact]
         public void ResponseWithContentLengthIsAssembledFromPieces()
@@ -43,6 +43,11 @@ namespace ObdeVik.Tests
             Assert.True(TestUtil.Pump(() => got != null));
             TestTls tls = new TestTls(TestUtil.NewParent()) { InHeader = "Transfer-Encoding: chunked\r\n" };
             Assert.Equal("<a></a>", tls.CheckTransformChunkedContent(got.content));
+            // the whole chunked body in one read
+            got = null;
+            tier.RawIn("HTTP/1.1 200 OK\r\nTransfer-Encoding: chunked\r\n\r\n3\r\n<a>\r\n0\r\n\r\n");
+            Assert.True(TestUtil.Pump(() => got != null));
+            Assert.Equal("<a>", tls.CheckTransformChunkedContent(got.content));
         }
 
         [Fact]
@@ -64,10 +69,18 @@ namespace ObdeVik.Tests
         {
             Authentication auth = new Authentication("HTTP/1.1 401\r\nWWW-Authenticate: Digest realm=\"gw\",nonce=\"abc\",algorithm=\"sha256\",qop=\"auth\"\r\nContent-Length: 0\r\n");
             auth.CreateResponseAuthHeader("GET /smgw/hgp/system?method=update", "user", "pass");
-            Match m = Regex.Match(auth.ResponseAuthValue, "^Digest username=\"user\",realm=\"gw\",nonce=\"abc\",uri=\"/smgw/hgp/system\\?method=update\",qop=\"auth\",nc=\"(\\d+)\",cnonce=\"(\\w+)\",response=\"(\\w+)\"$");
+            Match m = Regex.Match(auth.ResponseAuthValue, "^Digest username=\"user\",realm=\"gw\",nonce=\"abc\",uri=\"/smgw/hgp/system\\?method=update\",qop=\"auth\",nc=00000001,cnonce=\"(\\w+)\",response=\"(\\w+)\"$");
             Assert.True(m.Success, auth.ResponseAuthValue);
-            string expected = Hex(Hex("user:gw:pass") + ":abc:" + m.Groups[1].Value + ":" + m.Groups[2].Value + ":auth:" + Hex("GET:/smgw/hgp/system?method=update"));
-            Assert.Equal(expected, m.Groups[3].Value);
+            string expected = Hex(Hex("user:gw:pass") + ":abc:00000001:" + m.Groups[1].Value + ":auth:" + Hex("GET:/smgw/hgp/system?method=update"));
+            Assert.Equal(expected, m.Groups[2].Value);
+
+            // the common form: ", " between the parameters, the algorithm in upper case
+            auth = new Authentication("HTTP/1.1 401\r\nWWW-Authenticate: Digest realm=\"gw\", nonce=\"abc\", algorithm=\"MD5\", qop=\"auth\"\r\nContent-Length: 0\r\n");
+            auth.CreateResponseAuthHeader("GET /x", "user", "pass");
+            m = Regex.Match(auth.ResponseAuthValue ?? "", "^Digest username=\"user\",realm=\"gw\",nonce=\"abc\",uri=\"/x\",qop=\"auth\",nc=00000001,cnonce=\"(\\w+)\",response=\"(\\w+)\"$");
+            Assert.True(m.Success, auth.ResponseAuthValue);
+            MD5 md5 = MD5.Create();
+            Assert.Equal(Hex(Hex("user:gw:pass", md5) + ":abc:00000001:" + m.Groups[1].Value + ":auth:" + Hex("GET:/x", md5), md5), m.Groups[2].Value);
         }
     }
 }
