@@ -609,7 +609,8 @@ namespace ObdeVik
         }
 
         /// <summary>
-        /// Returns null unless chunked encoding is asked for and ChunkSize is positive. Each piece
+        /// Returns null unless chunked encoding is asked for, ChunkSize is positive and there is
+        /// content, as CreateHeader names the encoding only then. Each piece
         /// is framed as hex length, CRLF, data, CRLF, ending with the "0" terminator; e.g. 3200
         /// chars with ChunkSize 1500 give 1500, 1500, 200 and the terminator.
         /// </summary>
@@ -617,7 +618,7 @@ namespace ObdeVik
         {
             List<string> l = null;
             string content = _content;
-            if (transferEncoding == "chunked" && ChunkSize > 0)
+            if (transferEncoding == "chunked" && ChunkSize > 0 && !String.IsNullOrEmpty(content))
             {
                 int cnt = content.Length / ChunkSize;
                 l = new List<string>();

@@ -271,17 +271,23 @@ namespace ObdeVik
 
         void OnClose(OpenSSL.TlsClient client)
         {
-            IsConnected = false;
-            tlsClient = null;
+            // A replaced peer that closes later leaves the current peer connected.
+            bool current = (client == tlsClient);
+            if (current)
+            {
+                IsConnected = false;
+                tlsClient = null;
+            }
 
             try
             {
                 if (OnCloseHdl != null)
                 {
-                    parent.BeginInvoke((MethodInvoker)(() =>
-                    {
-                        OnCloseHdl();
-                    }));
+                    if (current)
+                        parent.BeginInvoke((MethodInvoker)(() =>
+                        {
+                            OnCloseHdl();
+                        }));
 
                     // Read and close handlers are removed only when a close handler is subscribed.
                     client.OnRead -= new OpenSSL.TlsClient.ReadEventHandler(OnRead);

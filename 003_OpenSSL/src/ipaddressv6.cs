@@ -28,6 +28,8 @@ namespace OpenSSL
 		private unsafe void FreeNative()
 		{
 			Module1.delete(this.m_addr, (uint)28);
+			// Cleared so a second Dispose frees nothing (freeing null is a no-op).
+			this.m_addr = null;
 		}
 
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]

@@ -49,9 +49,30 @@ namespace ObdeVik.Tests
             Assert.True(TestUtil.Pump(() => response != null));
             Assert.Equal("<a/>\n", response.content);
 
+            // chunked transfer asked for a request without content: the request goes out plain
+            lock (dir) received = "";
+            new TestTls(TestUtil.NewParent()) { tlsServer = tls }.SendRequest("GET /smgw/hgp/system?method=status", transferEncoding: "chunked");
+            Assert.True(TestUtil.Pump(() => { lock (dir) return received.Contains("Device-ID"); }));
+            Assert.StartsWith("GET /smgw/hgp/system?method=status HTTP/1.1", received);
+
+            // a second connect replaces the first peer; the first one closing later leaves it connected
+            OpenSSL.TlsClient first = peer;
+            Assert.True(tls.Connect(addr));
+            Assert.True(TestUtil.Pump(() => peer != first));
+            first.Close();
+            Assert.False(TestUtil.Pump(() => !tls.IsConnected, 1000));
+            peerClosed = false;
             tls.Disconnect();
             Assert.True(TestUtil.Pump(() => peerClosed));
             server.Stop();
+        }
+
+        [Fact]
+        public void AnAddressDisposedTwiceIsFreedOnce()
+        {
+            OpenSSL.IpAddressV6 a = new OpenSSL.IpAddressV6();
+            a.Dispose();
+            a.Dispose();
         }
 
         [Fact]
