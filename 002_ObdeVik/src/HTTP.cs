@@ -69,14 +69,13 @@ namespace ObdeVik
         public const string DefaultTransferEncoding = "chunked";
 
         /// <summary>
-        /// Content-Encoding tokens; the Compress value is spelled as it stands, so any peer
-        /// matching it must use the same spelling.
+        /// Content-Encoding tokens; gzip, deflate, compress and identity are spelled as HTTP has them.
         /// </summary>
         public struct ContentEncodings
         {
             public const string Gzip = "gzip";
             public const string Deflate = "deflate";
-            public const string Compress = "comperss";
+            public const string Compress = "compress";
             public const string Identity = "identity";
             public const string Cms = "cms";
         }
