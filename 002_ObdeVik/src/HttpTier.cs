@@ -169,9 +169,9 @@ namespace ObdeVik
                             {
                                 recvdata = recvdata.Substring(2);
                                 // A message with no body and nothing buffered completes here;
-                                // otherwise the remaining bytes go to the body state, even if they
-                                // are zero so far.
-                                if (recvdata.Length == 0 && req_res.contentLength == 0)
+                                // otherwise (a chunked one included) the remaining bytes go to the
+                                // body state, even if they are zero so far.
+                                if (recvdata.Length == 0 && req_res.contentLength == 0 && !req_res.headers.ContainsKey("Transfer-Encoding"))
                                     Finish(true, "");
                                 else
                                 {

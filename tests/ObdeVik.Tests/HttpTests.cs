@@ -48,6 +48,12 @@ namespace ObdeVik.Tests
             tier.RawIn("HTTP/1.1 200 OK\r\nTransfer-Encoding: chunked\r\n\r\n3\r\n<a>\r\n0\r\n\r\n");
             Assert.True(TestUtil.Pump(() => got != null));
             Assert.Equal("<a>", tls.CheckTransformChunkedContent(got.content));
+            // the header in a read of its own, then the whole body
+            got = null;
+            tier.RawIn("HTTP/1.1 200 OK\r\nTransfer-Encoding: chunked\r\n\r\n");
+            tier.RawIn("3\r\n<b>\r\n0\r\n\r\n");
+            Assert.True(TestUtil.Pump(() => got != null));
+            Assert.Equal("<b>", tls.CheckTransformChunkedContent(got.content));
         }
 
         [Fact]
