@@ -169,9 +169,9 @@ namespace ObdeVik
                             {
                                 recvdata = recvdata.Substring(2);
                                 // A message with no body and nothing buffered completes here;
-                                // otherwise the remaining bytes go to the body state, even if they
-                                // are zero so far.
-                                if (recvdata.Length == 0 && req_res.contentLength == 0)
+                                // otherwise (a chunked one included) the remaining bytes go to the
+                                // body state, even if they are zero so far.
+                                if (recvdata.Length == 0 && req_res.contentLength == 0 && !req_res.headers.ContainsKey("Transfer-Encoding"))
                                     Finish(true, "");
                                 else
                                 {
@@ -609,7 +609,8 @@ namespace ObdeVik
         }
 
         /// <summary>
-        /// Returns null unless chunked encoding is asked for and ChunkSize is positive. Each piece
+        /// Returns null unless chunked encoding is asked for, ChunkSize is positive and there is
+        /// content, as CreateHeader names the encoding only then. Each piece
         /// is framed as hex length, CRLF, data, CRLF, ending with the "0" terminator; e.g. 3200
         /// chars with ChunkSize 1500 give 1500, 1500, 200 and the terminator.
         /// </summary>
@@ -617,7 +618,7 @@ namespace ObdeVik
         {
             List<string> l = null;
             string content = _content;
-            if (transferEncoding == "chunked" && ChunkSize > 0)
+            if (transferEncoding == "chunked" && ChunkSize > 0 && !String.IsNullOrEmpty(content))
             {
                 int cnt = content.Length / ChunkSize;
                 l = new List<string>();
