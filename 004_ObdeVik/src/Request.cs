@@ -17,10 +17,10 @@ namespace ObdeVik
         public enum eFilter { EMPTY, SCOPE, ID, INTERFACE, COUNT }
 
         /// <summary>
-        /// The count starts at 0, so the first Retry call only arms it and the next call resends.
-        /// Calls therefore alternate between arming and resending once.
+        /// The count starts armed, so the first Retry call resends and a failing resend re-arms it.
+        /// A request that ends by success or timeout re-arms it as well.
         /// </summary>
-        private int m_RetryCount = 0;
+        private int m_RetryCount = MAX_RETRIES;
         private const int MAX_RETRIES = 1;
         private FMain main;
 
@@ -137,9 +137,7 @@ namespace ObdeVik
             if (m_RetryCount > 0)
             {
                 m_RetryCount--;
-                // The retry passes an empty filter, so id, count, scope or interface values are
-                // not sent again.
-                Begin(RequestId, Content, Subject, "");
+                Begin(RequestId, Content, Subject, Filter);
             }
             else
             {
@@ -161,20 +159,23 @@ namespace ObdeVik
             if (timeout)
             {
                 main.Job = "timeout";
+                m_RetryCount = MAX_RETRIES;
                 OnTimeout();
             }
             else if (IsStatusOK)
             {
                 main.Status = "OK      " + main.tlsMgr.InCode;
+                m_RetryCount = MAX_RETRIES;
                 OnSuccess();
             }
             else
             {
                 main.Status = "NOK     " + main.tlsMgr.InCode;
-                OnFailed();
                 string er = ExtractErrorText(main.tlsMgr.InContent);
-                // The message box is modal, so the menu stays disabled until it is closed.
+                // The message box is modal, so the menu stays disabled until it is closed. It is
+                // shown before OnFailed, whose retry sends anew and clears the response.
                 System.Windows.Forms.MessageBox.Show(Enum.GetName(RequestId.GetType(), RequestId) + "\r\nNOK " + main.tlsMgr.InCode + "\r\n" + er, "Response - Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                OnFailed();
             }
 
             main.P_Body.Visible = true;
