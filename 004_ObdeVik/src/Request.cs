@@ -349,8 +349,8 @@ namespace ObdeVik
         public string ExtractErrorText(string text)
         {
             // The offsets 7 and 13 are the lengths of the opening tags. The description is
-            // searched in the whole text, not only inside the error element. Without an error tag
-            // the whole text is returned, and with an unclosed tag the result is empty.
+            // searched inside the error element. Without an error tag the whole text is returned,
+            // and with an unclosed tag the result is empty.
             string desc = "";
             if (text.Contains("<error>"))
             {
@@ -363,12 +363,12 @@ namespace ObdeVik
                 }
                 if (desc.Contains("<description>"))
                 {
-                    it = text.IndexOf("<description>");
-                    ie = text.IndexOf("</description>", it + 1);
+                    it = desc.IndexOf("<description>");
+                    ie = desc.IndexOf("</description>", it + 1);
                     it = it + 13;
                     if (it > 0 && ie > 0 && it < ie)
                     {
-                        desc = text.Substring(it, ie - it);
+                        desc = desc.Substring(it, ie - it);
                     }
                 }
             }
