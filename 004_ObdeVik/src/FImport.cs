@@ -96,7 +96,7 @@ namespace ObdeVik
             // ahead.
             bool error = true;
             // This runs before the empty check, so two empty fields report "identical". It
-            // compares the raw texts, before the target gets its extension and store path.
+            // compares the raw texts; the completed target path is compared again below.
             if ( TB_Source.Text == CB_Target.Text )
             {
                 MessageBox.Show( "Target and source are identical!", "Processing Canceled", MessageBoxButtons.OK, MessageBoxIcon.Error );
@@ -126,6 +126,11 @@ namespace ObdeVik
                 if(!CB_Target.Text.Contains(System.IO.Path.DirectorySeparatorChar.ToString()))
                 {
                     CB_Target.Text = FileIO.PATH_STORE + CB_Target.Text;
+                }
+                if( System.IO.Path.GetFullPath( TB_Source.Text ) == System.IO.Path.GetFullPath( CB_Target.Text ) )
+                {
+                    error = true;
+                    MessageBox.Show( "Target and source are identical!", "Processing Canceled", MessageBoxButtons.OK, MessageBoxIcon.Error );
                 }
             }
             return error;
@@ -314,10 +319,9 @@ namespace ObdeVik
                     int value = 0;
                     foreach ( var val in line.Split(';') )
                     {
-                        // A row with more fields than the header has no map entry here and throws
-                        // KeyNotFoundException. A row with fewer fields leaves the remaining
-                        // columns null.
-                        value = columnMap[key];
+                        // A field beyond the header has no map entry and is dropped. A row with
+                        // fewer fields leaves the remaining columns null.
+                        value = columnMap.ContainsKey( key ) ? columnMap[key] : -1;
                         if ( value >= 0 )
                         {
                             log[value] = val.Trim();
