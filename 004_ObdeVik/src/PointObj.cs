@@ -151,18 +151,20 @@ namespace ObdeVik
                 if (content.Contains(keyY))
                 {
                     // When Y and the series share one column, keyY is used as the series key;
-                    // otherwise the series column is read with keyS.
-                    content = idxY == idxS ? content : row.Field<string>(idxS);
+                    // otherwise the series column is read with keyS. Y always comes from the Y
+                    // column.
+                    string series = idxY == idxS ? content : row.Field<string>(idxS);
                     string k2 = idxY == idxS ? keyY : keyS;
                     if (k2 == "all")
                     {
-                        sY = content;
-                        sLegendText = content;
+                        Dictionary<string, string> dic0 = content.ToDictionary();
+                        sY = dic0.Count > 0 ? dic0.GetValue(keyY) : content;
+                        sLegendText = series;
                         SetValueByType(sY, ref y, typeY);
                     }
                     else
                     {
-                        if (content.Contains(k2))
+                        if (series.Contains(k2))
                         {
                             Dictionary<string, string> dic1 = content.ToDictionary();
                             // If the content does not parse into a dictionary, the whole content
