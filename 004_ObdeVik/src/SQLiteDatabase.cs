@@ -972,7 +972,10 @@ namespace ObdeVik
         {
             if (additionalName.Contains("-"))
                 additionalName = additionalName.Replace('-', '_');
-            Dictionary<long, string[]> d = CustomSelect("SELECT name FROM sqlite_master WHERE type='table' AND name='" + GetTableName(tableType) + "'");
+            SQLiteCommand command = new SQLiteCommand("SELECT name FROM sqlite_master WHERE type='table' AND name=@name", this.connection);
+            command.Parameters.Add(new SQLiteParameter("@name", GetTableName(tableType) + additionalName));
+            Dictionary<long, string[]> d = ExecuteReader(command);
+            command.Dispose();
             if (d.Count > 0)
                 return true;
             else

@@ -342,7 +342,7 @@ namespace ObdeVik
 
         private void UCLog_TabIndexChanged(object sender, EventArgs e)
         {
-            // Switching away from this tab ends any pending request.
+            // TlsMgr raises TabIndex by one for each answer or timeout, which ends the request.
             reqMgr.End(parent.tlsMgr.IsTimeout);
             DGV.Focus();
         }
