@@ -33,7 +33,7 @@ namespace ObdeVik.Tests
             File.WriteAllLines(csv, new[] {
                 "Index;Erstellt;Schweregrad;Typ;Subjekt;Benutzer;Meldung;Extra",
                 "7;2024-03-01T10:00:00+00:00;Information;System.Alive;wan;smgw;keep-alive;x",
-                "8;2024-03-01T10:01:00+00:00;Fehler;Meter.Timeout;lmn;smgw;no answer;y" });
+                "8;2024-03-01T10:01:00+00:00;Fehler;Meter.Timeout;lmn;smgw;no answer;y;" });
             using (DialogWatch watch = new DialogWatch())
             {
                 FMain f = Start();
@@ -79,6 +79,16 @@ namespace ObdeVik.Tests
                 Assert.Equal(new[] { "Source file not found!", "Select target database as current log database?" }, watch.Texts);
                 Assert.Equal(new[] { "2|import|error|Meter.Timeout|lmn|smgw|2024-03-01T10:01:00+00:00|no answer||||2" }, Rows(target, "logimport"));
                 Assert.Equal(new[] { "1|system|info|Han.Login|han|tech|2024-03-01T10:00:00+00:00|login|HAN|d|s|1" }, Rows(target, "logsystem"));
+                // the store database named by its bare device id is the source itself
+                using (new FormAnswer<FImport>(d =>
+                {
+                    Find<TextBox>(d, "TB_Source").Text = target;
+                    Find<ComboBox>(d, "CB_Target").Text = "imported-device";
+                    Click(d, "B_OK");
+                    Click(d, "B_CANCEL");
+                }))
+                    Menu(f, "MenuImport");
+                Assert.Equal("Target and source are identical!", watch.Texts.Last());
                 f.Close();
             }
         }

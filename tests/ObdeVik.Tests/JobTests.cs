@@ -364,7 +364,10 @@ namespace ObdeVik.Tests
                 UCLogTable v = LogTable(f, "import", "10");
                 Read(f, v);
                 Assert.Equal("NOK     404", f.Status);
-                Assert.Equal("GETLOGCUSTOM\r\nNOK 404\r\nunknown log domain 'import' (known: system, calibration, manufactor, consumer)", dw.Texts.Single());
+                // the failed read is sent once more, with its count, and fails again
+                string nok = "GETLOGCUSTOM\r\nNOK 404\r\nunknown log domain 'import' (known: system, calibration, manufactor, consumer)";
+                Assert.Equal(new[] { nok, nok }, dw.Texts);
+                Assert.Equal(new[] { "/smgw/hgp/system?method=update", "/smgw/hgp/log/import?method=read&count=10", "/smgw/hgp/log/import?method=read&count=10" }, Sent(f));
 
                 Find<ComboBox>(v, "CB_Domain").Text = "system";
                 gw.Signal("STOP");
@@ -375,7 +378,7 @@ namespace ObdeVik.Tests
                     Assert.True(Pump(() => f.Job == "Timeout occured!", 5000), "timeout");
                     Assert.True(f.MenuLeiste.Enabled && f.P_Body.Enabled && f.IsConnected);
                     Assert.Equal("", f.Status);
-                    Assert.Single(dw.Texts);
+                    Assert.Equal(2, dw.Texts.Count);
                 }
                 finally { gw.Signal("CONT"); }
                 f.Close();

@@ -47,6 +47,8 @@ namespace ObdeVik.Tests
                 Assert.All(XmlIO.GetXmlNodeListByName(f.tlsMgr.InContent, "audit-record").Values,
                     r => Assert.True(DateTimeOffset.Parse(r["audit-time"], CultureInfo.InvariantCulture) >= since));
                 Assert.True(Points(v, "P_3") > 0, "error points");
+                // the error graph's Y is the level column, its series the event id column
+                Assert.Equal(new[] { "error" }, Chart(v, "P_3").ChartAreas[0].AxisY.CustomLabels.Select(l => l.Text));
                 Assert.Empty(dw.Texts);
                 // One time span: every graph's axis starts at the earliest point of all four.
                 string[] panels = { "P_1", "P_2", "P_3", "P_4" };
