@@ -17,10 +17,10 @@ namespace ObdeVik
         public enum eFilter { EMPTY, SCOPE, ID, INTERFACE, COUNT }
 
         /// <summary>
-        /// The count starts at 0, so the first Retry call only arms it and the next call resends.
-        /// Calls therefore alternate between arming and resending once.
+        /// The count starts armed, so the first Retry call resends and a failing resend re-arms it.
+        /// A request that ends by success or timeout re-arms it as well.
         /// </summary>
-        private int m_RetryCount = 0;
+        private int m_RetryCount = MAX_RETRIES;
         private const int MAX_RETRIES = 1;
         private FMain main;
 
@@ -137,9 +137,7 @@ namespace ObdeVik
             if (m_RetryCount > 0)
             {
                 m_RetryCount--;
-                // The retry passes an empty filter, so id, count, scope or interface values are
-                // not sent again.
-                Begin(RequestId, Content, Subject, "");
+                Begin(RequestId, Content, Subject, Filter);
             }
             else
             {
@@ -161,20 +159,23 @@ namespace ObdeVik
             if (timeout)
             {
                 main.Job = "timeout";
+                m_RetryCount = MAX_RETRIES;
                 OnTimeout();
             }
             else if (IsStatusOK)
             {
                 main.Status = "OK      " + main.tlsMgr.InCode;
+                m_RetryCount = MAX_RETRIES;
                 OnSuccess();
             }
             else
             {
                 main.Status = "NOK     " + main.tlsMgr.InCode;
-                OnFailed();
                 string er = ExtractErrorText(main.tlsMgr.InContent);
-                // The message box is modal, so the menu stays disabled until it is closed.
+                // The message box is modal, so the menu stays disabled until it is closed. It is
+                // shown before OnFailed, whose retry sends anew and clears the response.
                 System.Windows.Forms.MessageBox.Show(Enum.GetName(RequestId.GetType(), RequestId) + "\r\nNOK " + main.tlsMgr.InCode + "\r\n" + er, "Response - Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                OnFailed();
             }
 
             main.P_Body.Visible = true;
@@ -348,8 +349,8 @@ namespace ObdeVik
         public string ExtractErrorText(string text)
         {
             // The offsets 7 and 13 are the lengths of the opening tags. The description is
-            // searched in the whole text, not only inside the error element. Without an error tag
-            // the whole text is returned, and with an unclosed tag the result is empty.
+            // searched inside the error element. Without an error tag the whole text is returned,
+            // and with an unclosed tag the result is empty.
             string desc = "";
             if (text.Contains("<error>"))
             {
@@ -362,12 +363,12 @@ namespace ObdeVik
                 }
                 if (desc.Contains("<description>"))
                 {
-                    it = text.IndexOf("<description>");
-                    ie = text.IndexOf("</description>", it + 1);
+                    it = desc.IndexOf("<description>");
+                    ie = desc.IndexOf("</description>", it + 1);
                     it = it + 13;
                     if (it > 0 && ie > 0 && it < ie)
                     {
-                        desc = text.Substring(it, ie - it);
+                        desc = desc.Substring(it, ie - it);
                     }
                 }
             }
