@@ -195,8 +195,8 @@ namespace ObdeVik
 
         /// <summary>
         /// Keeps only the last limit entries of the list. skip counts every entry, including those
-        /// dropped by skipZero or by the series filter. Series are matched by legend prefix, so "A"
-        /// fills both "A points" and "A line".
+        /// dropped by skipZero or by the series filter. Series are matched by legend and the kind
+        /// after it, so "A" fills both "A points" and "A line", but not "A1 points" or "A 1 line".
         /// </summary>
         public static void CreateChartPoints(this Chart chart, List<PointObj> listPoints, int limit = int.MaxValue, bool addSameToEachSeries = false, bool skipZero = false)
         {
@@ -209,7 +209,7 @@ namespace ObdeVik
                 {
                     if(!skipZero || po.y != 0)
                     {
-                        if(addSameToEachSeries || serie.LegendText.StartsWith(po.sLegendText))
+                        if(addSameToEachSeries || serie.LegendText == po.sLegendText + " " + serie.LegendText.Split(' ').Last())
                         {
                             if (skip <= 0)
                                 serie.AddDataPoint(po);
@@ -288,6 +288,8 @@ namespace ObdeVik
                 if (!uniquestrings.Contains(s) && uniquestrings.Count <= maxSeries)
                 {
                     uniquestrings.Add(s);
+                    // The name past maxSeries only marks the overflow; it gets no series.
+                    if (uniquestrings.Count > maxSeries) continue;
                     int i = uniquestrings.IndexOf(s); // index is index of series
                     // Colors are indexed by series order. Missing colors are appended to the
                     // caller's list, so later calls with the same list reuse them.

@@ -285,12 +285,12 @@ namespace ObdeVik
         {
           double ymin = ExtChart.GetMinYFromChart(chart);
           double ymax = ExtChart.GetMaxYFromChart(chart);
-          // A flat series is widened by a tenth of its value on each side, e.g. 50 gives 45..55.
-          // For 0 the range stays zero and the interval falls back to 1 below.
+          // A flat series is widened by a tenth of its size on each side, e.g. 50 gives 45..55 and
+          // -50 gives -55..-45. For 0 the range stays zero and the interval falls back to 1 below.
           if(ymin == ymax)
           {
-            ymin = ymin - (ymin / 10);
-            ymax = ymax + (ymax / 10);
+            ymin = ymin - Math.Abs(ymin / 10);
+            ymax = ymax + Math.Abs(ymax / 10);
           }
           CB_YMin.Text = ymin.ToString();
           CB_YMax.Text = ymax.ToString();

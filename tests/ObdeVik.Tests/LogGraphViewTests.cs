@@ -62,7 +62,8 @@ namespace ObdeVik.Tests
             string csv = Path.Combine(TestUtil.TempDir(), "log.csv");
             File.WriteAllLines(csv, new[] {
                 "Index;Erstellt;Schweregrad;Typ;Meldung",
-                "1;2024-03-01T10:00:00+01:00;Information;System.Alive;keep-alive {rat=LTE, rssi=-71}" });
+                "1;2024-03-01T10:00:00+01:00;Information;System.Alive;keep-alive {rat=LTE, rssi=-71}",
+                "2;2024-03-01T10:15:00+01:00;Information;System.Alive;keep-alive {rat=LTE-M, rssi=-71}" });
             using (new DialogWatch { Answer = DialogResult.Yes })
             using (FMain f = new FMain())
             {
@@ -79,6 +80,14 @@ namespace ObdeVik.Tests
                 }
                 UCLogGraph v = Assert.IsType<UCLogGraph>(f.P_Body.Controls[0]);
                 Assert.Equal("import", v.CB_Domain.Text);
+                // rssi graph: one point in each of LTE and LTE-M, as points and as line
+                Assert.All(Chart(v, "P_2").Series.Cast<Series>(), s => Assert.Single(s.Points));
+                // auto zoom widens the flat -71 around it
+                ComboBox zoom = (ComboBox)TestUtil.Find<Panel>(v, "P_2").Controls.Find("CB_YZoom", true)[0];
+                zoom.Text = "auto";
+                Axis y = Chart(v, "P_2").ChartAreas[0].AxisY;
+                Assert.True(y.Minimum < -71 && -71 < y.Maximum, y.Minimum + ".." + y.Maximum);
+                zoom.Text = "manual";
                 f.Close();
             }
         }
