@@ -432,7 +432,7 @@ namespace ObdeVik
         {
             // Matching text turns black, anything else red. GetFilter reads the red color to use
             // the Tag default instead.
-            bool match = System.Text.RegularExpressions.Regex.Match(TB_FromOff.Text, @"^[+]1[0-2][:][0-5][0-9]|[+]0[0-9][:][0-5][0-9]$").Success;
+            bool match = System.Text.RegularExpressions.Regex.Match(TB_FromOff.Text, @"^([+]1[0-2][:][0-5][0-9]|[+]0[0-9][:][0-5][0-9])$").Success;
             TB_FromOff.ForeColor = match ? Color.Black : Color.Red;
         }
 
@@ -458,7 +458,7 @@ namespace ObdeVik
 
         private void TB_ToOff_TextChanged(object sender, EventArgs e)
         {
-            bool match = System.Text.RegularExpressions.Regex.Match(TB_ToOff.Text, @"^[+]1[0-2][:][0-5][0-9]|[+]0[0-9][:][0-5][0-9]$").Success;
+            bool match = System.Text.RegularExpressions.Regex.Match(TB_ToOff.Text, @"^([+]1[0-2][:][0-5][0-9]|[+]0[0-9][:][0-5][0-9])$").Success;
             TB_ToOff.ForeColor = match ? Color.Black : Color.Red;
         }
 

@@ -200,6 +200,10 @@ namespace ObdeVik
             }
             catch (Exception e)
             {
+                // A failed width restore must not leave wait set, or every later DoUpdate returns
+                // at once; the grid is shown again as on success.
+                wait = false;
+                DGV.Visible = true;
                 if (parent.tlsMgr.Connected == false)
                 {
                     MessageBox.Show(e.Message + "\n\nThe database selection is done automatically during login. Because there was no connection, no database is currently selected! Please select your database manually under application->options",

@@ -156,6 +156,8 @@ namespace ObdeVik
             }
             catch (System.Exception ex)
             {
+                wait = false;
+                DGV.Visible = true;
                 if (!parent.tlsMgr.Connected)
                     MessageBox.Show(ex.Message + "\n\nThe database selection is done automatically during login. Because there was no connection, no database is currently selected! Please select your database manually under application->options", "Meter Database Error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 else
@@ -240,7 +242,7 @@ namespace ObdeVik
                 bPartRequestRunning = true;
                 string request_to = System.DateTime.FromFileTime(lastEntryTimestamp).AsIsoDate();
                 UpdateDGV();
-                reqMgr.Begin(Request.Command.GETEVPQUERY, "", CB_Meter.Text, "&list=" + CB_TAFList.Text + "&to=" + request_to + TB_ToOff.Text + "&count=" + parent.iCountLimit.ToString());
+                reqMgr.Begin(Request.Command.GETEVPQUERY, "", CB_Meter.Text, "&list=" + CB_TAFList.Text + "&to=" + request_to + (TB_ToOff.ForeColor == Color.Red ? TB_ToOff.Tag.ToString() : TB_ToOff.Text) + "&count=" + parent.iCountLimit.ToString());
                 parent.P_Body.Enabled = true;
             }
             else
@@ -347,7 +349,7 @@ namespace ObdeVik
 
         private void TB_FromOff_TextChanged(object sender, System.EventArgs e)
         {
-            var isValidTimeZone = Regex.Match(TB_FromOff.Text, @"^[+]1[0-2][:][0-5][0-9]|[+]0[0-9][:][0-5][0-9]$").Success;
+            var isValidTimeZone = Regex.Match(TB_FromOff.Text, @"^([+]1[0-2][:][0-5][0-9]|[+]0[0-9][:][0-5][0-9])$").Success;
             TB_FromOff.ForeColor = isValidTimeZone ? Color.Black : Color.Red;
         }
 
@@ -370,7 +372,7 @@ namespace ObdeVik
 
         private void TB_ToOff_TextChanged(object sender, System.EventArgs e)
         {
-            var isValidTimeZone = Regex.Match(TB_ToOff.Text, @"^[+]1[0-2][:][0-5][0-9]|[+]0[0-9][:][0-5][0-9]$").Success;
+            var isValidTimeZone = Regex.Match(TB_ToOff.Text, @"^([+]1[0-2][:][0-5][0-9]|[+]0[0-9][:][0-5][0-9])$").Success;
             TB_ToOff.ForeColor = isValidTimeZone ? Color.Black : Color.Red;
         }
 
