@@ -294,7 +294,7 @@ namespace ObdeVik
 
     /// <summary>
     /// Every switch builds a new control instance, so a view never keeps state from an earlier
-    /// visit. The previous control is only removed from P_Body.
+    /// visit. The previous control is removed from P_Body and disposed.
     /// </summary>
     private void LoadUserControl(UC id)
     {
@@ -302,6 +302,7 @@ namespace ObdeVik
       // Mono raises no Leave for a removed view, so the login view saves its settings here
       if (uccurrent != null && uccurrent == uclogin) uclogin.OnClose();
       P_Body.Controls.Clear();
+      if (uccurrent != null) uccurrent.Dispose();
 
       switch (id)
       {

@@ -78,8 +78,8 @@ namespace ObdeVik
             // The timer stays stopped while the request is running, and restarts only if polling
             // is still checked. This keeps ticks from piling up.
             pollTimer.Stop();
-            // Only leaf nodes are polled. Group nodes have children.
-            if (tvMeter.SelectedNode == null || tvMeter.SelectedNode.Nodes.Count != 0)
+            // Only meter nodes are polled. Group nodes carry no Tag, even when they have no children.
+            if (tvMeter.SelectedNode == null || tvMeter.SelectedNode.Tag == null)
             {
                 // Unchecking raises ValueChanged, which stops the timer.
                 DTP_Poll.Checked = false;
@@ -213,6 +213,9 @@ namespace ObdeVik
             if (meter != null)
             {
                 TLP.Visible = false;
+                // The rows of the previous meter are disposed, not only removed.
+                foreach (Control c in TLP.Controls.Cast<Control>().ToList())
+                    c.Dispose();
                 TLP.Controls.Clear();
                 TLP.RowStyles.Clear();
                 TLP.RowCount = meter.Keys.Count;

@@ -27,7 +27,9 @@ namespace ObdeVik.Tests
             using (DialogWatch watch = new DialogWatch())
             {
                 FMain f = LoginPem(gw);
+                Control system = f.P_Body.Controls[0];
                 Menu(f, "MenuMeterStatus");
+                Assert.True(system.IsDisposed);
                 TreeView tv = Find<TreeView>(f, "tvMeter");
                 Assert.True(Pump(() => tv.Nodes["RF868"].Nodes["connectedRF868"].Nodes.Count == 2 && f.MenuLeiste.Enabled), "meter lists");
                 Assert.Equal(2, tv.Nodes["RS485"].Nodes["configuredRS485"].Nodes.Count);
@@ -79,6 +81,15 @@ namespace ObdeVik.Tests
                 Find<CheckBox>(f, "CHB_From").Checked = true;
                 Assert.Equal(10, dgv.Rows.Count);
                 Assert.Empty(watch.Texts);
+
+                // a stored width that is no number fails one update, not every later one
+                string width = f.systemDB.GetSetting(colMeters.value);
+                f.systemDB.SetSetting(colMeters.value, "wide");
+                Find<CheckBox>(f, "CHB_From").Checked = false;
+                Assert.Single(watch.Texts);
+                f.systemDB.SetSetting(colMeters.value, width);
+                Find<CheckBox>(f, "CHB_From").Checked = true;
+                Assert.Equal(10, dgv.Rows.Count);
                 f.Close();
             }
         }
@@ -141,6 +152,13 @@ namespace ObdeVik.Tests
                 g.DGV.CurrentCell = g.DGV[(int)colMeters.obisid, 0];
                 typeof(DataGridView).GetMethod("OnCellContentDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(g.DGV, new object[] { new DataGridViewCellEventArgs((int)colMeters.obisid, 0) });
                 Assert.Equal(new[] { "7-0:3.0.0*255" }, watch.Texts);
+
+                f.systemDB.SetSetting(colMeters.value, "wide");
+                Find<CheckBox>(g, "CHB_From").Checked = false;
+                Assert.Equal(2, watch.Texts.Count);
+                f.systemDB.SetSetting(colMeters.value, "77");
+                Find<CheckBox>(g, "CHB_From").Checked = true;
+                Assert.Equal(5, g.DGV.Rows.Count);
                 f.Close();
             }
         }
