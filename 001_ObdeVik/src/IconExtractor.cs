@@ -42,6 +42,8 @@ namespace ObdeVik
 			// Only local file URIs reach the shell call; an http or other scheme returns null.
 			if (uri.IsFile)
 			{
+				// A file URI is checked and passed on by its local path.
+				filePath = uri.LocalPath;
 				if (!System.IO.File.Exists(filePath)) throw new System.IO.FileNotFoundException(filePath);
 				// 260 is the classic MAX_PATH; the buffer is passed to native code, which may
 				// write the icon source path back into it.
