@@ -1,4 +1,3 @@
-using ObdeVik.Intern;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
