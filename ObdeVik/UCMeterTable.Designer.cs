@@ -207,26 +207,26 @@ namespace ObdeVik
 
                     // idx|tafid|mstat|smgat|ptbstat|signature|rectime|tartime|obisid|value|scaler|unit|messtime
                     string id = values.GetValue("idx");
-                    inputs[0] = id;
+                    inputs[(int)colMeters.id] = id;
                     lIdsLastRequest.Add(long.Parse(id));
-                    inputs[1] = CB_TAFList.Text;
-                    inputs[2] = values.GetValue("status/meter");
-                    inputs[3] = values.GetValue("status/smgw");
-                    inputs[4] = values.GetValue("status/ptb");
-                    inputs[5] = values.GetValue("signature");
-                    inputs[6] = values.GetValue("recording-time");
-                    inputs[7] = values.GetValue("target-time");
-                    inputs[8] = values.GetValue("measurement-entry/obis-id/decimal");
-                    inputs[9] = values.GetValue("measurement-entry/value");
-                    inputs[10] = values.GetValue("measurement-entry/scaler");
-                    inputs[11] = values.GetValue("measurement-entry/unit");
-                    inputs[12] = values.GetValue("measurement-entry/measurement-time");
+                    inputs[(int)colMeters.source] = CB_TAFList.Text;
+                    inputs[(int)colMeters.status_meter] = values.GetValue("status/meter");
+                    inputs[(int)colMeters.status_smgw] = values.GetValue("status/smgw");
+                    inputs[(int)colMeters.status_ptb] = values.GetValue("status/ptb");
+                    inputs[(int)colMeters.signature] = values.GetValue("signature");
+                    inputs[(int)colMeters.timestamp_rt] = values.GetValue("recording-time");
+                    inputs[(int)colMeters.timestamp_tt] = values.GetValue("target-time");
+                    inputs[(int)colMeters.obisid] = values.GetValue("measurement-entry/obis-id/decimal");
+                    inputs[(int)colMeters.value] = values.GetValue("measurement-entry/value");
+                    inputs[(int)colMeters.scaler] = values.GetValue("measurement-entry/scaler");
+                    inputs[(int)colMeters.unit] = values.GetValue("measurement-entry/unit");
+                    inputs[(int)colMeters.timestamp_mt] = values.GetValue("measurement-entry/measurement-time");
 
                     // convert date,time 2020-01-21T20:15:02Z in ISO8601 to a timestamp
-                    long recordingTime = inputs[6].IsoDateStringToLong();
-                    inputs[13] = recordingTime.ToString();
-                    inputs[14] = inputs[7].IsoDateStringToLong().ToString();
-                    inputs[15] = inputs[12].IsoDateStringToLong().ToString();
+                    long recordingTime = inputs[(int)colMeters.timestamp_rt].IsoDateStringToLong();
+                    inputs[(int)colMeters.time_rt] = recordingTime.ToString();
+                    inputs[(int)colMeters.time_tt] = inputs[(int)colMeters.timestamp_tt].IsoDateStringToLong().ToString();
+                    inputs[(int)colMeters.time_mt] = inputs[(int)colMeters.timestamp_mt].IsoDateStringToLong().ToString();
 
                     if (bTriggerPartRequest)
                         HasReachedEntryDates(recordingTime);
