@@ -259,14 +259,14 @@ namespace ObdeVik
                     new PemWriter(stringWriter).WriteObject(cert.Certificate);
                     cert_pem = stringWriter.ToString();
                     stringWriter = new StringWriter();
-                    PemWriter writer2 = new PemWriter(stringWriter);
+                    PemWriter keyWriter = new PemWriter(stringWriter);
                     if (key.Key.IsPrivate)
                     {
-                        writer2.WriteObject(key.Key);
+                        keyWriter.WriteObject(key.Key);
                     }
                     else
                     {
-                        writer2.WriteObject(key.Key);
+                        keyWriter.WriteObject(key.Key);
                     }
                     key_pem = stringWriter.ToString();
                     return true;
