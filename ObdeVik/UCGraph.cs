@@ -905,10 +905,10 @@ namespace ObdeVik
       {
         // dataDGV column 8 is searched for the OBIS id, and the unit is taken from column 11 of
         // the first matching row.
-        int index = dataDGV.FindFirstRowIndexInColumnByValue(8, obis);
+        int index = dataDGV.FindFirstRowIndexInColumnByValue((int)colMeters.obisid, obis);
         if(index >= 0)
         {
-          unit = dataDGV[11, index].Value.ToString();
+          unit = dataDGV[(int)colMeters.unit, index].Value.ToString();
         }
         else
         {

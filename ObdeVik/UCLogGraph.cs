@@ -126,7 +126,7 @@ namespace ObdeVik
                             ++c;
                         }
                     }
-                    rowValues[11] = rowValues[6].IsoDateStringToLong().ToString();
+                    rowValues[(int)colLog.timestamp] = rowValues[(int)colLog.audittime].IsoDateStringToLong().ToString();
                     parent.dataDB.AddTableRow(tables.log, CB_Domain.Text, rowValues);
                 }
                 parent.dataDB.EndTransaction();

@@ -312,8 +312,8 @@ namespace ObdeVik
                         }
                     }
                     //add seconds
-                    long epoch_time = rowValues[6].IsoDateStringToLong();
-                    rowValues[11] = epoch_time.ToString();
+                    long epoch_time = rowValues[(int)colLog.audittime].IsoDateStringToLong();
+                    rowValues[(int)colLog.timestamp] = epoch_time.ToString();
                     if (thisIsAnotherRequestWithNewIdValues)
                     {
                         HasReachedEntryDates(epoch_time);
