@@ -133,9 +133,9 @@ namespace ObdeVik
             Enabled = false;
             // leave milliseconds for reach detecion of first day, example request with milliseconds is "from=2017-10-22%2013%3A12%3A59&to=2017-10-25%2013%3A12%3A59" => times from from and to are reached directly by request
             System.DateTime tempST = DTP_From.Value;
-            DTP_From.Value = tempST.AddSeconds((double)(-1 * tempST.Second));
+            DTP_From.Value = tempST.AddSeconds(-1 * tempST.Second);
             tempST = DTP_To.Value;
-            DTP_To.Value = tempST.AddSeconds((double)(-1 * tempST.Second));
+            DTP_To.Value = tempST.AddSeconds(-1 * tempST.Second);
             Enabled = true;
         }
 
@@ -370,7 +370,7 @@ namespace ObdeVik
             if (CHB_From.Checked)
             {
                 System.DateTime tempST = DTP_From.Value;
-                tempST = tempST.AddSeconds((double)(-1 * tempST.Second));
+                tempST = tempST.AddSeconds(-1 * tempST.Second);
                 string fromdate = tempST.AsIsoDate();
                 // The bound is recorded even when it is not sent, because HasReachedEntryDates
                 // needs it.
@@ -384,7 +384,7 @@ namespace ObdeVik
             if (CHB_To.Checked)
             {
                 System.DateTime tempED = DTP_To.Value;
-                tempED = tempED.AddSeconds((double)(-1 * tempED.Second));
+                tempED = tempED.AddSeconds(-1 * tempED.Second);
                 string todate = tempED.AsIsoDate();
                 timestampToReach = tempED.ToFileTime();
                 strFilter = strFilter + "&to=" + todate + (TB_ToOff.ForeColor == Color.Red ? TB_ToOff.Tag.ToString() : TB_ToOff.Text);
