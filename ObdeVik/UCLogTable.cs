@@ -295,8 +295,7 @@ namespace ObdeVik
                 foreach (int key in nodes.Keys)
                 {
                     rowValues = new string[numAll];
-                    string idString = key.ToString();
-                    rowValues[0] = idString;
+                    rowValues[0] = key.ToString();
                     // Ids collect across all batches of one read and are cleared only by
                     // B_GetLog_Click; the HashSet ignores duplicates.
                     lIdsLastRequest.Add(key);
