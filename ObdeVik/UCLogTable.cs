@@ -246,10 +246,10 @@ namespace ObdeVik
                 // wait stops DGV_ColumnWidthChanged from saving the restored widths back, and
                 // stops DoUpdate from reloading meanwhile.
                 wait = true;
-                Dictionary<string, string> dicController = parent.systemDB.GetTableRow(tables.log, "", -1L);
-                foreach (string columnName in dicController.Keys)
+                Dictionary<string, string> dicWidths = parent.systemDB.GetTableRow(tables.log, "", -1L);
+                foreach (string columnName in dicWidths.Keys)
                 {
-                    DGV.Columns[columnName].Width = int.Parse(dicController[columnName]);
+                    DGV.Columns[columnName].Width = int.Parse(dicWidths[columnName]);
                 }
                 wait = false;
             }
