@@ -425,7 +425,7 @@ namespace ObdeVik
         if(CB_Predefined.Text == "ssin")
         {
           // The ssin preset builds keepAlive points and ignores the column and keyword settings.
-          return CreateListOfPoints2(dt);
+          return CreateListOfKeepAlivePoints(dt);
         }
         string xdatetimecol = xcol;// x-axis
         string ycol = CB_YColumn.Text;
@@ -450,7 +450,7 @@ namespace ObdeVik
       }
     }
     // predefined values
-    private List<PointObj> CreateListOfPoints2(DataTable dt)
+    private List<PointObj> CreateListOfKeepAlivePoints(DataTable dt)
     {
       List<PointObj> points = new List<PointObj>();
       foreach(DataRow dr in dt.Rows)
