@@ -44,7 +44,7 @@ namespace ObdeVik
         private long lastEntryIndex;
         private HashSet<long> lIdsLastRequest;
         private FMain parent;
-        private UCLogTable.ReqMgr reqMgr;
+        private ReqMgr reqMgr;
         private long timestampFromReach;
         private long timestampToReach;
         private bool wait;
@@ -326,7 +326,7 @@ namespace ObdeVik
             {
                 bPartRequestRunning = true;
                 //keep the minus 1 
-                lastEntryIndex = nodes.ElementAt<KeyValuePair<int, Dictionary<string, string>>>(nodes.Count-1).Key - 1;
+                lastEntryIndex = nodes.ElementAt(nodes.Count-1).Key - 1;
                 // Shows the rows stored so far while the next batch is requested.
                 UpdateDGV();
                 reqMgr.Begin(Request.Command.GETLOGBYID, "", CB_Domain.Text, lastEntryIndex.ToString() + "&count=" + parent.iCountLimit.ToString());
