@@ -425,7 +425,7 @@ namespace ObdeVik
         if(CB_Predefined.Text == "ssin")
         {
           // The ssin preset builds keepAlive points and ignores the column and keyword settings.
-          return CreateListOfPoints2(dt);
+          return CreateListOfKeepAlivePoints(dt);
         }
         string xdatetimecol = xcol;// x-axis
         string ycol = CB_YColumn.Text;
@@ -450,7 +450,7 @@ namespace ObdeVik
       }
     }
     // predefined values
-    private List<PointObj> CreateListOfPoints2(DataTable dt)
+    private List<PointObj> CreateListOfKeepAlivePoints(DataTable dt)
     {
       List<PointObj> points = new List<PointObj>();
       foreach(DataRow dr in dt.Rows)
@@ -905,10 +905,10 @@ namespace ObdeVik
       {
         // dataDGV column 8 is searched for the OBIS id, and the unit is taken from column 11 of
         // the first matching row.
-        int index = dataDGV.FindFirstRowIndexInColumnByValue(8, obis);
+        int index = dataDGV.FindFirstRowIndexInColumnByValue((int)colMeters.obisid, obis);
         if(index >= 0)
         {
-          unit = dataDGV[11, index].Value.ToString();
+          unit = dataDGV[(int)colMeters.unit, index].Value.ToString();
         }
         else
         {

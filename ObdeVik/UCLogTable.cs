@@ -44,7 +44,7 @@ namespace ObdeVik
         private long lastEntryIndex;
         private HashSet<long> lIdsLastRequest;
         private FMain parent;
-        private UCLogTable.ReqMgr reqMgr;
+        private ReqMgr reqMgr;
         private long timestampFromReach;
         private long timestampToReach;
         private bool wait;
@@ -133,9 +133,9 @@ namespace ObdeVik
             Enabled = false;
             // leave milliseconds for reach detecion of first day, example request with milliseconds is "from=2017-10-22%2013%3A12%3A59&to=2017-10-25%2013%3A12%3A59" => times from from and to are reached directly by request
             System.DateTime tempST = DTP_From.Value;
-            DTP_From.Value = tempST.AddSeconds((double)(-1 * tempST.Second));
+            DTP_From.Value = tempST.AddSeconds(-1 * tempST.Second);
             tempST = DTP_To.Value;
-            DTP_To.Value = tempST.AddSeconds((double)(-1 * tempST.Second));
+            DTP_To.Value = tempST.AddSeconds(-1 * tempST.Second);
             Enabled = true;
         }
 
@@ -246,10 +246,10 @@ namespace ObdeVik
                 // wait stops DGV_ColumnWidthChanged from saving the restored widths back, and
                 // stops DoUpdate from reloading meanwhile.
                 wait = true;
-                Dictionary<string, string> dicController = parent.systemDB.GetTableRow(tables.log, "", -1L);
-                foreach (string columnName in dicController.Keys)
+                Dictionary<string, string> dicWidths = parent.systemDB.GetTableRow(tables.log, "", -1L);
+                foreach (string columnName in dicWidths.Keys)
                 {
-                    DGV.Columns[columnName].Width = int.Parse(dicController[columnName]);
+                    DGV.Columns[columnName].Width = int.Parse(dicWidths[columnName]);
                 }
                 wait = false;
             }
@@ -295,8 +295,7 @@ namespace ObdeVik
                 foreach (int key in nodes.Keys)
                 {
                     rowValues = new string[numAll];
-                    string idString = key.ToString();
-                    rowValues[0] = idString;
+                    rowValues[0] = key.ToString();
                     // Ids collect across all batches of one read and are cleared only by
                     // B_GetLog_Click; the HashSet ignores duplicates.
                     lIdsLastRequest.Add(key);
@@ -312,8 +311,8 @@ namespace ObdeVik
                         }
                     }
                     //add seconds
-                    long epoch_time = rowValues[6].IsoDateStringToLong();
-                    rowValues[11] = epoch_time.ToString();
+                    long epoch_time = rowValues[(int)colLog.audittime].IsoDateStringToLong();
+                    rowValues[(int)colLog.timestamp] = epoch_time.ToString();
                     if (thisIsAnotherRequestWithNewIdValues)
                     {
                         HasReachedEntryDates(epoch_time);
@@ -327,7 +326,7 @@ namespace ObdeVik
             {
                 bPartRequestRunning = true;
                 //keep the minus 1 
-                lastEntryIndex = nodes.ElementAt<KeyValuePair<int, Dictionary<string, string>>>(nodes.Count-1).Key - 1;
+                lastEntryIndex = nodes.ElementAt(nodes.Count-1).Key - 1;
                 // Shows the rows stored so far while the next batch is requested.
                 UpdateDGV();
                 reqMgr.Begin(Request.Command.GETLOGBYID, "", CB_Domain.Text, lastEntryIndex.ToString() + "&count=" + parent.iCountLimit.ToString());
@@ -370,7 +369,7 @@ namespace ObdeVik
             if (CHB_From.Checked)
             {
                 System.DateTime tempST = DTP_From.Value;
-                tempST = tempST.AddSeconds((double)(-1 * tempST.Second));
+                tempST = tempST.AddSeconds(-1 * tempST.Second);
                 string fromdate = tempST.AsIsoDate();
                 // The bound is recorded even when it is not sent, because HasReachedEntryDates
                 // needs it.
@@ -384,7 +383,7 @@ namespace ObdeVik
             if (CHB_To.Checked)
             {
                 System.DateTime tempED = DTP_To.Value;
-                tempED = tempED.AddSeconds((double)(-1 * tempED.Second));
+                tempED = tempED.AddSeconds(-1 * tempED.Second);
                 string todate = tempED.AsIsoDate();
                 timestampToReach = tempED.ToFileTime();
                 strFilter = strFilter + "&to=" + todate + (TB_ToOff.ForeColor == Color.Red ? TB_ToOff.Tag.ToString() : TB_ToOff.Text);
