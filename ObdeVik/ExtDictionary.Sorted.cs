@@ -45,7 +45,7 @@ namespace ObdeVik
         {
             // A null key returns the default instead of throwing.
             if ((dic != null) && key != null && dic.ContainsKey(key))  // <---
-                return (T2)dic[key];
+                return dic[key];
             return default(T2);
         }
         public static string GetByEnumValue(this SortedDictionary<string, string> dic, object o)

@@ -72,7 +72,7 @@ namespace ObdeVik
                 j = i * 2;
                 try
                 {
-                    bResult[i] = (byte)byte.Parse(hResult.Substring(j, 2), System.Globalization.NumberStyles.HexNumber);
+                    bResult[i] = byte.Parse(hResult.Substring(j, 2), System.Globalization.NumberStyles.HexNumber);
                 }
                 catch
                 {
