@@ -47,8 +47,7 @@ namespace ObdeVik
             if ((dt == null) || (dic == null) || dic.Count == 0) return;  // <---
             dt.BeginLoadData();
             foreach (int k in dic.Keys) {
-                var p = dic[k];
-                dt.AddFromDictionary(p);
+                dt.AddFromDictionary(dic[k]);
             }
             dt.EndLoadData();
         }

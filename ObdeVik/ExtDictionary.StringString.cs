@@ -20,14 +20,12 @@ namespace ObdeVik
         public static string GetValueByPartialKey(this Dictionary<string, string> dic, string partialKey)
         {
             if (dic != null && dic.Count > 0) {
-                string val;
                 foreach (string key in dic.Keys) {
                     // Substring match, case-sensitive; the first key in enumeration order that
                     // contains partialKey wins.
                     if (key.Contains(partialKey)) {
                         // Daten steehn auch nur im Value
-                        val = dic[key];
-                        return val;
+                        return dic[key];
                     }
                 }
             }

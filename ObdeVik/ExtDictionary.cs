@@ -74,10 +74,9 @@ namespace ObdeVik
         {
             if (!dic.IsNullOrEmpty()) {
                 foreach (var item in dic) {
-                    T2 v = item.Value;
                     // Values are compared by their ToString text, so 1 and "1" match; a null value
                     // or null argument throws. The first match in enumeration order wins.
-                    if (v.ToString() == value.ToString()) return item.Key; 
+                    if (item.Value.ToString() == value.ToString()) return item.Key; 
                 }
             }
             return default(T1);

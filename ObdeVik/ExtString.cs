@@ -842,8 +842,7 @@ namespace ObdeVik
         {
             // Each hex digit gives exactly 4 bits, so "0F" gives "00001111". A non-hex character
             // throws.
-            string res = string.Join(string.Empty, s.Select(ch => Convert.ToString(Convert.ToInt32(ch.ToString(), 16), 2).PadLeft(4, '0')));// 4 == hex * 16 2^4
-            return res;
+            return string.Join(string.Empty, s.Select(ch => Convert.ToString(Convert.ToInt32(ch.ToString(), 16), 2).PadLeft(4, '0')));// 4 == hex * 16 2^4
         }
 
         public static List<string> AsList(this string s, string separator)
