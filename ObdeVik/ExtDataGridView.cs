@@ -160,7 +160,7 @@ namespace ObdeVik
                 // with placeholder, current row 3, 4 lines gives 3 + 4 - 5 + 1 = 3 new rows, so
                 // rows 3..6 hold data and the placeholder moves to 7.
                 int missingCounts = (curRowIdx + pasteLinesCount) - dgv.Rows.Count + countLines;
-                for (int d2 = 0; d2 < missingCounts; d2++)
+                for (int i = 0; i < missingCounts; i++)
                 {
                     dgv.Rows.Add();
                     dgv.UpdateIndexColumn();
@@ -731,8 +731,8 @@ namespace ObdeVik
                     col.Visible = false;
                     foreach (DataGridViewRow row in dgv.Rows)
                     {
-                        object a = dgv[col.Index, row.Index].Value;
-                        if (a != null && !string.IsNullOrEmpty(a.ToString()))
+                        object cellVal = dgv[col.Index, row.Index].Value;
+                        if (cellVal != null && !string.IsNullOrEmpty(cellVal.ToString()))
                         {
                             col.Visible = true;
                             break;
@@ -967,7 +967,7 @@ namespace ObdeVik
 
             Dictionary<string, string> keyValuePairs = new Dictionary<string, string>();
             string text;
-            object obj;
+            object cellVal;
             foreach (DataGridViewColumn column in dgv.Columns)
             {
                 // This reduces to skipping hidden columns only when skipNotVisible is true.
@@ -976,8 +976,8 @@ namespace ObdeVik
                     continue;
                 }
                 text = keyIsToolTip ? column.ToolTipText : column.HeaderText;
-                obj = dgv[column.Index, rowIndex].Value;
-                string val = obj != null ? obj.ToString() : "";
+                cellVal = dgv[column.Index, rowIndex].Value;
+                string val = cellVal != null ? cellVal.ToString() : "";
                 if (!skipEmpty || !string.IsNullOrEmpty(val))
                 {
                     // Keys come from header or tooltip text. Two columns with the same text make
@@ -1314,13 +1314,13 @@ namespace ObdeVik
             // An index past the end gives "" instead of throwing. A negative index is not checked.
             if (dgv.Rows.Count > rowIdx)
             {
-                object a;
+                object cellVal;
                 foreach (DataGridViewColumn col in dgv.Columns)
                 {
-                    a = dgv[col.Index, rowIdx].Value;
-                    if (a != null)
+                    cellVal = dgv[col.Index, rowIdx].Value;
+                    if (cellVal != null)
                     {
-                        string s = a.ToString().RemoveCRLFTAB();
+                        string s = cellVal.ToString().RemoveCRLFTAB();
                         // ';' is the field separator, so it is replaced with ',' inside values,
                         // and line breaks and tabs are stripped so one row stays one line. Every
                         // field, the last one too, ends with ';'.
@@ -1398,7 +1398,7 @@ namespace ObdeVik
             dgv.ShowHideEmptyColumns(true);
 
             StringBuilder builder = new StringBuilder();
-            object a;
+            object cellVal;
             foreach (DataGridViewColumn col in dgv.Columns)
             {
                 if (col.Visible)
@@ -1427,10 +1427,10 @@ namespace ObdeVik
                 {
                     if (col.Visible)
                     {
-                        a = dgv[col.Index, row.Index].Value;
-                        if (a != null)
+                        cellVal = dgv[col.Index, row.Index].Value;
+                        if (cellVal != null)
                         {
-                            string s = a.ToString().RemoveCRLFTAB();
+                            string s = cellVal.ToString().RemoveCRLFTAB();
                             if (s.Contains(';'))
                             {
                                 s = s.Replace(';', ',');
@@ -1990,18 +1990,18 @@ namespace ObdeVik
             Dictionary<string, string> dic = new Dictionary<string, string>();
             if (dgv.ColumnCount >= 2)
             {
-                string idx;
+                string key;
                 // The placeholder row is read as well. Its empty key is taken unless an earlier
                 // row already had key "".
                 foreach (DataGridViewRow row in dgv.Rows)
                 {
                     // FirstColumn -> KEY
-                    idx = dgv.GetVal(0, row.Index);
+                    key = dgv.GetVal(0, row.Index);
                     // If one of the key already exist, so it will be ignored.
-                    if (!dic.ContainsKey(idx))
+                    if (!dic.ContainsKey(key))
                     {
                         // SecondColumn -> VALUE
-                        dic.Add(idx, dgv.GetVal(1, row.Index));
+                        dic.Add(key, dgv.GetVal(1, row.Index));
                     }
                 }
             }
