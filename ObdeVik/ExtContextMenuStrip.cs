@@ -31,9 +31,9 @@ namespace ObdeVik
 
                         // The private event list is shared with the source, so clicks on the copy
                         // run the source's handlers.
-                        var prop = typeof(Component).GetField("events", BindingFlags.NonPublic | BindingFlags.Instance);
-                        var value = prop.GetValue(impitem);
-                        prop.SetValue(tmi, value);
+                        var eventsField = typeof(Component).GetField("events", BindingFlags.NonPublic | BindingFlags.Instance);
+                        var value = eventsField.GetValue(impitem);
+                        eventsField.SetValue(tmi, value);
                         cms.Items.Add(tmi);
                     }
                 }

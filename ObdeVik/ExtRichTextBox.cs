@@ -80,22 +80,22 @@ namespace ObdeVik
       if (rtb == null || suchwort == null) return;
       char[] textChars = rtb.Text.ToCharArray();
       Array.Reverse(textChars);
-      string sa = new string(textChars);
+      string reversedText = new string(textChars);
 
       char[] wordChars = suchwort.ToCharArray();
       Array.Reverse(wordChars);
-      string sb = new string(wordChars);
+      string reversedWord = new string(wordChars);
 
       // Turns the original position into its offset in the reversed text.
-      int wert = sa.Length - wortIndex;
-      if (wert < sa.Length)
+      int wert = reversedText.Length - wortIndex;
+      if (wert < reversedText.Length)
       {
-        int foundAt = sa.IndexOf(sb, wert);
+        int foundAt = reversedText.IndexOf(reversedWord, wert);
         if (foundAt >= 0)
         {
           // Maps the reversed match back to an original start. For example, "ZYX" found at 0 in
           // "ZYXcba" (length 6, word length 3) gives 6 - 0 - 3 = 3.
-          wortIndex = sa.Length - foundAt - suchwort.Length;
+          wortIndex = reversedText.Length - foundAt - suchwort.Length;
           if (wortIndex >= 0)
           {
             rtb.Select(wortIndex, suchwort.Length);

@@ -592,8 +592,8 @@ namespace ObdeVik
                 string[] splitFind = text.Split('{');
                 foreach (string sName in splitFind)
                 {
-                    string[] spl2 = sName.Split(',', ' ');
-                    AppendToDictionary(spl2, res);
+                    string[] splitWords = sName.Split(',', ' ');
+                    AppendToDictionary(splitWords, res);
                 }
                 string[] splitOthers = text.Split(',');
                 AppendToDictionary(splitOthers, res);
