@@ -973,7 +973,7 @@ namespace ObdeVik
             // Replace affects every occurrence in Text, including matches inside attribute values
             // or the element value.
             node.Text = node.Text.Replace(node.ToolTipText, neuerName);
-            // This uses the old ToolTipText, so it must run before line 911 changes it.
+            // This uses the old ToolTipText, so it must run before the next line changes it.
             node.Name = node.Name.Replace(node.ToolTipText, neuerName);
             node.ToolTipText = neuerName;
             node.Tag = node.ToDictionary();
