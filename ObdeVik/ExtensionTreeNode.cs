@@ -1299,17 +1299,17 @@ namespace ObdeVik
 
             Dictionary<string, string> dic = (Dictionary<string, string>)node.Tag;
             Dictionary<string, string> dicNeu = new Dictionary<string, string>();
-            string cName;
+            string cValue;
             bool normalized = false;
             foreach (string key in dic.Keys)
             {
-                cName = dic[key];
-                cName = cName.RemoveCRLFTAB();
-                cName = cName.Trim();
-                dicNeu.Add(key, cName);
+                cValue = dic[key];
+                cValue = cValue.RemoveCRLFTAB();
+                cValue = cValue.Trim();
+                dicNeu.Add(key, cValue);
                 // This compares against the unchanged original so that any trim or CR/LF/TAB
                 // removal marks the node.
-                if (dic[key].Equals(cName) == false)
+                if (dic[key].Equals(cValue) == false)
                 {
                     normalized = true;
                 }
