@@ -72,7 +72,7 @@ namespace ObdeVik
                 j = i * 2;
                 try
                 {
-                    bResult[i] = (byte)byte.Parse(hResult.Substring(j, 2), System.Globalization.NumberStyles.HexNumber);
+                    bResult[i] = byte.Parse(hResult.Substring(j, 2), System.Globalization.NumberStyles.HexNumber);
                 }
                 catch
                 {
@@ -592,8 +592,8 @@ namespace ObdeVik
                 string[] splitFind = text.Split('{');
                 foreach (string sName in splitFind)
                 {
-                    string[] spl2 = sName.Split(',', ' ');
-                    AppendToDictionary(spl2, res);
+                    string[] splitWords = sName.Split(',', ' ');
+                    AppendToDictionary(splitWords, res);
                 }
                 string[] splitOthers = text.Split(',');
                 AppendToDictionary(splitOthers, res);
@@ -842,8 +842,7 @@ namespace ObdeVik
         {
             // Each hex digit gives exactly 4 bits, so "0F" gives "00001111". A non-hex character
             // throws.
-            string res = string.Join(string.Empty, s.Select(ch => Convert.ToString(Convert.ToInt32(ch.ToString(), 16), 2).PadLeft(4, '0')));// 4 == hex * 16 2^4
-            return res;
+            return string.Join(string.Empty, s.Select(ch => Convert.ToString(Convert.ToInt32(ch.ToString(), 16), 2).PadLeft(4, '0')));// 4 == hex * 16 2^4
         }
 
         public static List<string> AsList(this string s, string separator)

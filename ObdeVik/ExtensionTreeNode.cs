@@ -973,7 +973,7 @@ namespace ObdeVik
             // Replace affects every occurrence in Text, including matches inside attribute values
             // or the element value.
             node.Text = node.Text.Replace(node.ToolTipText, neuerName);
-            // This uses the old ToolTipText, so it must run before line 911 changes it.
+            // This uses the old ToolTipText, so it must run before the next line changes it.
             node.Name = node.Name.Replace(node.ToolTipText, neuerName);
             node.ToolTipText = neuerName;
             node.Tag = node.ToDictionary();
@@ -1299,17 +1299,17 @@ namespace ObdeVik
 
             Dictionary<string, string> dic = (Dictionary<string, string>)node.Tag;
             Dictionary<string, string> dicNeu = new Dictionary<string, string>();
-            string cName;
+            string cValue;
             bool normalized = false;
             foreach (string key in dic.Keys)
             {
-                cName = dic[key];
-                cName = cName.RemoveCRLFTAB();
-                cName = cName.Trim();
-                dicNeu.Add(key, cName);
+                cValue = dic[key];
+                cValue = cValue.RemoveCRLFTAB();
+                cValue = cValue.Trim();
+                dicNeu.Add(key, cValue);
                 // This compares against the unchanged original so that any trim or CR/LF/TAB
                 // removal marks the node.
-                if (dic[key].Equals(cName) == false)
+                if (dic[key].Equals(cValue) == false)
                 {
                     normalized = true;
                 }
