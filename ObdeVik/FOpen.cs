@@ -498,11 +498,11 @@ namespace ObdeVik
 						});
 						int num = 0;
 						TreeNode item = TV.Nodes[num];
-						bool flag2 = strArrays != null && (int)strArrays.Length != 0;
+						bool flag2 = strArrays != null && strArrays.Length != 0;
 						if (flag2)
 						{
 							string[] strArrays1 = strArrays;
-							for (int i = 0; i < (int)strArrays1.Length; i++)
+							for (int i = 0; i < strArrays1.Length; i++)
 							{
 								string str1 = strArrays1[i];
 								bool flag3 = !string.IsNullOrEmpty(str1);
@@ -544,7 +544,7 @@ namespace ObdeVik
 			if (flag1)
 			{
 				string[] strArrays = dirFileList;
-				for (int i = 0; i < (int)strArrays.Length; i++)
+				for (int i = 0; i < strArrays.Length; i++)
 				{
 					string str = strArrays[i].Trim();
 					string str1 = FileIO.ExtractFileName(str);
@@ -609,7 +609,7 @@ namespace ObdeVik
 				if (flag1)
 				{
 					string[] strArrays = dirFolderList;
-					for (int i = 0; i < (int)strArrays.Length; i++)
+					for (int i = 0; i < strArrays.Length; i++)
 					{
 						AddPathNode(node, strArrays[i]);
 					}
@@ -620,7 +620,7 @@ namespace ObdeVik
 				if (flag2)
 				{
 					string[] strArrays1 = dirFileList;
-					for (int j = 0; j < (int)strArrays1.Length; j++)
+					for (int j = 0; j < strArrays1.Length; j++)
 					{
 						AddPathNode(node, strArrays1[j]);
 					}
