@@ -76,10 +76,7 @@ namespace ObdeVik
 				// Reading this property also stores the result in FileIO.FILEPATH_LASTFILE, so
 				// every call, including EnDisableButton on mouse-over, overwrites the remembered
 				// file, with an empty string when no list item is selected.
-				bool num = TV.SelectedNode != null && LV.SelectedItems.Count > 0;
-				bool flag = LV.Tag != null && LV.SelectedItems.Count > 0;
-				bool flag1 = num;
-				if (flag1)
+				if (TV.SelectedNode != null && LV.SelectedItems.Count > 0)
 				{
 					FileIO.FILEPATH_LASTFILE = string.Concat(GetFilePathOfSelectedNode(TV.SelectedNode), "\\", LV.SelectedItems[0].Text);
 				}
@@ -87,8 +84,7 @@ namespace ObdeVik
 				{
 					// With no tree selection, LV.Tag still holds the node whose files are listed,
 					// as set by ShowSubfoldersForNode.
-					bool flag2 = flag;
-					if (flag2)
+					if (LV.Tag != null && LV.SelectedItems.Count > 0)
 					{
 						FileIO.FILEPATH_LASTFILE = string.Concat(GetFilePathOfSelectedNode((TreeNode)LV.Tag), "\\", LV.SelectedItems[0].Text);
 					}
@@ -106,10 +102,8 @@ namespace ObdeVik
 			get
 			{
 				// Without a tree selection the typed start path counts as the folder.
-				bool selectedNode = TV.SelectedNode == null;
-				bool flag = selectedNode;
 				string str;
-				if (flag)
+				if (TV.SelectedNode == null)
 				{
 					str = TB_VorlagenPath.Text;
 				}
@@ -153,8 +147,7 @@ namespace ObdeVik
 		private void _DragDrop(object sender, DragEventArgs e)
 		{
 			string str;
-			bool flag = ExtTextBox.DragDropFilePath(TB_VorlagenPath, e, out str);
-			if (flag)
+			if (ExtTextBox.DragDropFilePath(TB_VorlagenPath, e, out str))
 			{
 				imageList1.Images.Clear();
 				imageList1.Images.Add("folder", Resources.folder);
@@ -163,8 +156,7 @@ namespace ObdeVik
 				// returned by the drop.
 				foreach (ListViewItem obj in LV.Items)
 				{
-					bool text = obj.Text == str;
-					if (text)
+					if (obj.Text == str)
 					{
 						obj.Selected = true;
 					}
@@ -186,20 +178,16 @@ namespace ObdeVik
 		private void AddPathNode(TreeNode node, string fullpath)
 		{
 			string str = fullpath;
-			bool flag = fullpath.EndsWith(".lnk");
-			if (flag)
+			if (fullpath.EndsWith(".lnk"))
 			{
 				str = GetTargetPathFromLNKFile(fullpath, true);
 			}
-			bool flag1 = !ExtCollection.IsNullOrEmpty(str);
-			if (flag1)
+			if (!ExtCollection.IsNullOrEmpty(str))
 			{
 				string str1 = FileIO.ExtractFileName(fullpath);
-				bool flag2 = !ExtCollection.IsNullOrEmpty(str1);
-				if (flag2)
+				if (!ExtCollection.IsNullOrEmpty(str1))
 				{
-					bool nodes = !node.Nodes.ContainsKey(str1);
-					if (nodes)
+					if (!node.Nodes.ContainsKey(str1))
 					{
 						node.Nodes.Add(str1, str1, 0).Tag = str;
 					}
@@ -230,8 +218,7 @@ namespace ObdeVik
 
 		private void CB_Filter_KeyUp(object sender, KeyEventArgs e)
 		{
-			bool keyCode = e.KeyCode == Keys.Return;
-			if (keyCode)
+			if (e.KeyCode == Keys.Return)
 			{
 				// Falls back to the root node as a selection change does.
 				CB_Filter_SelectedIndexChanged(sender, e);
@@ -244,9 +231,8 @@ namespace ObdeVik
 			// With nothing selected, the filter applies to the root node, if one exists.
 			if (selectedNode == null)
 			{
-				bool flag = ExtCollection.IsNullOrEmpty(TV.Nodes);
 				TreeNode item = null;
-				if (!flag)
+				if (!ExtCollection.IsNullOrEmpty(TV.Nodes))
 				{
 					item = TV.Nodes[0];
 				}
@@ -262,18 +248,14 @@ namespace ObdeVik
 		/// </summary>
 		private static string GetFilePathOfSelectedNode(TreeNode n)
 		{
-			bool flag = n == null;
 			string str1;
-			bool flag1 = flag;
-			if (flag1)
+			if (n == null)
 			{
 				str1 = "";
 			}
 			else
 			{
-				bool num = n.Tag != null;
-				bool tag = num;
-				if (tag)
+				if (n.Tag != null)
 				{
 					str1 = n.Tag.ToString();
 				}
@@ -284,8 +266,7 @@ namespace ObdeVik
 					{
 						str = string.Concat("\\", n.Text, str);
 						n = n.Parent;
-						bool text = n == null;
-						if (text)
+						if (n == null)
 						{
 							if (str.StartsWith("\\"))
 							{
@@ -312,12 +293,10 @@ namespace ObdeVik
 		private string GetTargetPathFromLNKFile(string filepathLNK, bool onlyDirectories = true)
 		{
 			string str = ExtString.SubstringTo(ExtString.SubstringFrom(ExtString.SubstringFrom(FileIO.ReadAsString(filepathLNK), "DATA", true), "\0", true), "\0", true);
-			bool flag = onlyDirectories;
 			string str1;
-			if (flag)
+			if (onlyDirectories)
 			{
-				bool flag1 = !FileIO.Exists(str) && FileIO.ExistsDir(str);
-				if (flag1)
+				if (!FileIO.Exists(str) && FileIO.ExistsDir(str))
 				{
 					str1 = str;
 				}
@@ -428,9 +407,8 @@ namespace ObdeVik
 			LV.Items.Clear();
 			WB_Testview.Navigate("");
 			TV.Nodes.Add(TB_VorlagenPath.Text);
-			int num = 0;
-			TV.Nodes[num].Tag = TB_VorlagenPath.Text;
-			ShowSubfoldersForNode(TV.Nodes[num]);
+			TV.Nodes[0].Tag = TB_VorlagenPath.Text;
+			ShowSubfoldersForNode(TV.Nodes[0]);
 		}
 
 		private void LV_MouseDoubleClick(object sender, MouseEventArgs e)
@@ -463,11 +441,9 @@ namespace ObdeVik
 
 		private void MenuOpenFolderPath_Click(object sender, EventArgs e)
 		{
-			bool flag = TV.SelectedNode != null;
-			if (flag)
+			if (TV.SelectedNode != null)
 			{
-				bool tag = TV.SelectedNode.Tag != null;
-				if (tag)
+				if (TV.SelectedNode.Tag != null)
 				{
 					FileIO.OpenDir(TV.SelectedNode.Tag.ToString());
 				}
@@ -482,12 +458,10 @@ namespace ObdeVik
 		/// </summary>
 		private void PreselectLastUsedNode(string lastPath)
 		{
-			bool flag = !string.IsNullOrEmpty(lastPath);
-			if (flag)
+			if (!string.IsNullOrEmpty(lastPath))
 			{
 				string str = FileIO.ExtractDirPath(lastPath);
-				bool flag1 = str.StartsWith(TB_VorlagenPath.Text) && FileIO.ExistsDir(str);
-				if (flag1)
+				if (str.StartsWith(TB_VorlagenPath.Text) && FileIO.ExistsDir(str))
 				{
 					try
 					{
@@ -496,28 +470,22 @@ namespace ObdeVik
 						{
 							'\\'
 						});
-						int num = 0;
-						TreeNode item = TV.Nodes[num];
-						bool flag2 = strArrays != null && strArrays.Length != 0;
-						if (flag2)
+						TreeNode item = TV.Nodes[0];
+						if (strArrays != null && strArrays.Length != 0)
 						{
-							string[] strArrays1 = strArrays;
-							for (int i = 0; i < strArrays1.Length; i++)
+							for (int i = 0; i < strArrays.Length; i++)
 							{
-								string str1 = strArrays1[i];
-								bool flag3 = !string.IsNullOrEmpty(str1);
-								if (flag3)
+								string str1 = strArrays[i];
+								if (!string.IsNullOrEmpty(str1))
 								{
-									bool keys = !item.Nodes.ContainsKey(str1);
-									if (keys)
+									if (!item.Nodes.ContainsKey(str1))
 									{
 										ShowSubfoldersForNode(item);
 									}
 									item = ExtensionTreeNode.FindNodeByName(item, str1, 0);
 								}
 							}
-							bool flag4 = item != null;
-							if (flag4)
+							if (item != null)
 							{
 								TV.SelectedNode = item;
 							}
@@ -537,25 +505,19 @@ namespace ObdeVik
 		private void ShowFilesFromFolder(string folderPath)
 		{
 			LV.Items.Clear();
-			string text = CB_Filter.Text;
-			bool flag = false;
-			string[] dirFileList = FileIO.GetDirFileList(folderPath, text, flag);
-			bool flag1 = dirFileList != null;
-			if (flag1)
+			string[] dirFileList = FileIO.GetDirFileList(folderPath, CB_Filter.Text, false);
+			if (dirFileList != null)
 			{
-				string[] strArrays = dirFileList;
-				for (int i = 0; i < strArrays.Length; i++)
+				for (int i = 0; i < dirFileList.Length; i++)
 				{
-					string str = strArrays[i].Trim();
+					string str = dirFileList[i].Trim();
 					string str1 = FileIO.ExtractFileName(str);
 					string str2 = FileIO.ExtractExtension(str);
-					bool flag2 = !imageList1.Images.Keys.Contains(str2);
-					if (flag2)
+					if (!imageList1.Images.Keys.Contains(str2))
 					{
 						// Doubled separators inside a path, but not a leading "\\" network prefix,
 						// are collapsed before the icon lookup.
-						bool flag3 = str.Contains("\\\\") && !str.StartsWith("\\\\");
-						if (flag3)
+						if (str.Contains("\\\\") && !str.StartsWith("\\\\"))
 						{
 							imageList1.Images.Add(str2, Icon.ExtractAssociatedIcon(str.Replace("\\\\", "\\")));
 						}
@@ -580,10 +542,8 @@ namespace ObdeVik
 			Cursor.Current = Cursors.WaitCursor;
 			TreeNode selectedNode = TV.SelectedNode ?? (TreeNode)LV.Tag;
 			string filePathOfSelectedNode = GetFilePathOfSelectedNode(selectedNode);
-			string text = LV.SelectedItems[0].Text;
-			filePathOfSelectedNode = string.Concat(filePathOfSelectedNode, "\\", text);
-			bool flag = !autoOpen;
-			if (flag)
+			filePathOfSelectedNode = string.Concat(filePathOfSelectedNode, "\\", LV.SelectedItems[0].Text);
+			if (!autoOpen)
 			{
 				// lSupportedExt is passed with the path to the preview.
 				ExtWebBrowser.SecureNavigate(WB_Testview, filePathOfSelectedNode, lSupportedExt);
@@ -596,8 +556,7 @@ namespace ObdeVik
 
 		private void ShowSubfoldersForNode(TreeNode node)
 		{
-			bool flag = node == null;
-			if (!flag)
+			if (node != null)
 			{
 				// Recorded so SelectedFile and ShowSelectedFile can find the listed folder when no
 				// tree node is selected.
@@ -605,24 +564,20 @@ namespace ObdeVik
 				WB_Testview.Navigate("");
 				string filePathOfSelectedNode = GetFilePathOfSelectedNode(node);
 				string[] dirFolderList = FileIO.GetDirFolderList(filePathOfSelectedNode, "*.*", false);
-				bool flag1 = dirFolderList != null;
-				if (flag1)
+				if (dirFolderList != null)
 				{
-					string[] strArrays = dirFolderList;
-					for (int i = 0; i < strArrays.Length; i++)
+					for (int i = 0; i < dirFolderList.Length; i++)
 					{
-						AddPathNode(node, strArrays[i]);
+						AddPathNode(node, dirFolderList[i]);
 					}
 				}
 				// Shortcuts are offered as folders alongside the real subfolders.
 				string[] dirFileList = FileIO.GetDirFileList(filePathOfSelectedNode, "*.lnk", false);
-				bool flag2 = dirFileList != null;
-				if (flag2)
+				if (dirFileList != null)
 				{
-					string[] strArrays1 = dirFileList;
-					for (int j = 0; j < strArrays1.Length; j++)
+					for (int j = 0; j < dirFileList.Length; j++)
 					{
-						AddPathNode(node, strArrays1[j]);
+						AddPathNode(node, dirFileList[j]);
 					}
 				}
 				node.Expand();
@@ -633,8 +588,7 @@ namespace ObdeVik
 
 		private void TB_VorlagenPath_KeyUp(object sender, KeyEventArgs e)
 		{
-			bool keyCode = e.KeyCode == Keys.Return;
-			if (keyCode)
+			if (e.KeyCode == Keys.Return)
 			{
 				imageList1.Images.Clear();
 				imageList1.Images.Add("folder", Resources.folder);
@@ -656,8 +610,7 @@ namespace ObdeVik
 		/// </summary>
 		private void TV_BeforeSelect(object sender, TreeViewCancelEventArgs e)
 		{
-			bool selectedNode = TV.SelectedNode != null;
-			if (selectedNode)
+			if (TV.SelectedNode != null)
 			{
 				TV.SelectedNode.BackColor = Color.White;
 			}
@@ -665,8 +618,7 @@ namespace ObdeVik
 
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing && this.components != null;
-			if (flag)
+			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
 			}
@@ -678,8 +630,7 @@ namespace ObdeVik
 		/// </summary>
 		private void EnDisableButton()
 		{
-			bool flag = isOpenFolder;
-			if (flag)
+			if (isOpenFolder)
 			{
 				this.B_OpenFile.Enabled = !ExtCollection.IsNullOrEmpty(SelectedFolder);
 			}
@@ -694,8 +645,7 @@ namespace ObdeVik
 		/// </summary>
 		private void FOpen_KeyDown(object sender, KeyEventArgs e)
 		{
-			bool flag = e.KeyCode == Keys.Escape;
-			if (flag)
+			if (e.KeyCode == Keys.Escape)
 			{
 				Close();
 			}
