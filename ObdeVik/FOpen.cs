@@ -102,16 +102,16 @@ namespace ObdeVik
 			get
 			{
 				// Without a tree selection the typed start path counts as the folder.
-				string str;
+				string folder;
 				if (TV.SelectedNode == null)
 				{
-					str = TB_VorlagenPath.Text;
+					folder = TB_VorlagenPath.Text;
 				}
 				else
 				{
-					str = GetFilePathOfSelectedNode(TV.SelectedNode);
+					folder = GetFilePathOfSelectedNode(TV.SelectedNode);
 				}
-				return str;
+				return folder;
 			}
 		}
 
@@ -146,19 +146,19 @@ namespace ObdeVik
 
 		private void _DragDrop(object sender, DragEventArgs e)
 		{
-			string str;
-			if (ExtTextBox.DragDropFilePath(TB_VorlagenPath, e, out str))
+			string fileName;
+			if (ExtTextBox.DragDropFilePath(TB_VorlagenPath, e, out fileName))
 			{
 				imageList1.Images.Clear();
 				imageList1.Images.Add("folder", Resources.folder);
 				InitUnterordner();
 				// After the rebuild, reselects the list entry whose name matches the value
 				// returned by the drop.
-				foreach (ListViewItem obj in LV.Items)
+				foreach (ListViewItem item in LV.Items)
 				{
-					if (obj.Text == str)
+					if (item.Text == fileName)
 					{
-						obj.Selected = true;
+						item.Selected = true;
 					}
 				}
 			}
@@ -177,19 +177,19 @@ namespace ObdeVik
 		/// </summary>
 		private void AddPathNode(TreeNode node, string fullpath)
 		{
-			string str = fullpath;
+			string targetPath = fullpath;
 			if (fullpath.EndsWith(".lnk"))
 			{
-				str = GetTargetPathFromLNKFile(fullpath, true);
+				targetPath = GetTargetPathFromLNKFile(fullpath, true);
 			}
-			if (!ExtCollection.IsNullOrEmpty(str))
+			if (!ExtCollection.IsNullOrEmpty(targetPath))
 			{
-				string str1 = FileIO.ExtractFileName(fullpath);
-				if (!ExtCollection.IsNullOrEmpty(str1))
+				string fileName = FileIO.ExtractFileName(fullpath);
+				if (!ExtCollection.IsNullOrEmpty(fileName))
 				{
-					if (!node.Nodes.ContainsKey(str1))
+					if (!node.Nodes.ContainsKey(fileName))
 					{
-						node.Nodes.Add(str1, str1, 0).Tag = str;
+						node.Nodes.Add(fileName, fileName, 0).Tag = targetPath;
 					}
 				}
 			}
@@ -248,41 +248,41 @@ namespace ObdeVik
 		/// </summary>
 		private static string GetFilePathOfSelectedNode(TreeNode n)
 		{
-			string str1;
+			string result;
 			if (n == null)
 			{
-				str1 = "";
+				result = "";
 			}
 			else
 			{
 				if (n.Tag != null)
 				{
-					str1 = n.Tag.ToString();
+					result = n.Tag.ToString();
 				}
 				else
 				{
-					string str = "";
+					string path = "";
 					while (true)
 					{
-						str = string.Concat("\\", n.Text, str);
+						path = string.Concat("\\", n.Text, path);
 						n = n.Parent;
 						if (n == null)
 						{
-							if (str.StartsWith("\\"))
+							if (path.StartsWith("\\"))
 							{
-								str = str.Substring(1, str.Length - 1);
+								path = path.Substring(1, path.Length - 1);
 							}
-							while (str.EndsWith("\\"))
+							while (path.EndsWith("\\"))
 							{
-								str = str.Substring(0, str.Length - 1);
+								path = path.Substring(0, path.Length - 1);
 							}
-							str1 = str;
+							result = path;
 							break;
 						}
 					}
 				}
 			}
-			return str1;
+			return result;
 		}
 
 		/// <summary>
@@ -292,24 +292,24 @@ namespace ObdeVik
 		/// </summary>
 		private string GetTargetPathFromLNKFile(string filepathLNK, bool onlyDirectories = true)
 		{
-			string str = ExtString.SubstringTo(ExtString.SubstringFrom(ExtString.SubstringFrom(FileIO.ReadAsString(filepathLNK), "DATA", true), "\0", true), "\0", true);
-			string str1;
+			string targetPath = ExtString.SubstringTo(ExtString.SubstringFrom(ExtString.SubstringFrom(FileIO.ReadAsString(filepathLNK), "DATA", true), "\0", true), "\0", true);
+			string result;
 			if (onlyDirectories)
 			{
-				if (!FileIO.Exists(str) && FileIO.ExistsDir(str))
+				if (!FileIO.Exists(targetPath) && FileIO.ExistsDir(targetPath))
 				{
-					str1 = str;
+					result = targetPath;
 				}
 				else
 				{
-					str1 = "";
+					result = "";
 				}
 			}
 			else
 			{
-				str1 = str;
+				result = targetPath;
 			}
-			return str1;
+			return result;
 		}
 
 		private void Init(bool doOpenFolder, List<string> lOfExtensions, string loadedFile)
@@ -413,8 +413,8 @@ namespace ObdeVik
 
 		private void LV_MouseDoubleClick(object sender, MouseEventArgs e)
 		{
-			bool selectedItems = LV.SelectedItems == null || LV.SelectedItems.Count == 0;
-			if (!selectedItems)
+			bool nothingSelected = LV.SelectedItems == null || LV.SelectedItems.Count == 0;
+			if (!nothingSelected)
 			{
 				B_OpenFile.PerformClick();
 			}
@@ -422,8 +422,8 @@ namespace ObdeVik
 
 		private void LV_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			bool selectedItems = LV.SelectedItems == null || LV.SelectedItems.Count == 0;
-			if (!selectedItems)
+			bool nothingSelected = LV.SelectedItems == null || LV.SelectedItems.Count == 0;
+			if (!nothingSelected)
 			{
 				ShowSelectedFile(false);
 				EnDisableButton();
@@ -460,29 +460,29 @@ namespace ObdeVik
 		{
 			if (!string.IsNullOrEmpty(lastPath))
 			{
-				string str = FileIO.ExtractDirPath(lastPath);
-				if (str.StartsWith(TB_VorlagenPath.Text) && FileIO.ExistsDir(str))
+				string dirPath = FileIO.ExtractDirPath(lastPath);
+				if (dirPath.StartsWith(TB_VorlagenPath.Text) && FileIO.ExistsDir(dirPath))
 				{
 					try
 					{
-						str = str.Replace(TB_VorlagenPath.Text, "");
-						string[] strArrays = str.Split(new char[]
+						dirPath = dirPath.Replace(TB_VorlagenPath.Text, "");
+						string[] segments = dirPath.Split(new char[]
 						{
 							'\\'
 						});
 						TreeNode item = TV.Nodes[0];
-						if (strArrays != null && strArrays.Length != 0)
+						if (segments != null && segments.Length != 0)
 						{
-							for (int i = 0; i < strArrays.Length; i++)
+							for (int i = 0; i < segments.Length; i++)
 							{
-								string str1 = strArrays[i];
-								if (!string.IsNullOrEmpty(str1))
+								string segment = segments[i];
+								if (!string.IsNullOrEmpty(segment))
 								{
-									if (!item.Nodes.ContainsKey(str1))
+									if (!item.Nodes.ContainsKey(segment))
 									{
 										ShowSubfoldersForNode(item);
 									}
-									item = ExtensionTreeNode.FindNodeByName(item, str1, 0);
+									item = ExtensionTreeNode.FindNodeByName(item, segment, 0);
 								}
 							}
 							if (item != null)
@@ -510,23 +510,23 @@ namespace ObdeVik
 			{
 				for (int i = 0; i < dirFileList.Length; i++)
 				{
-					string str = dirFileList[i].Trim();
-					string str1 = FileIO.ExtractFileName(str);
-					string str2 = FileIO.ExtractExtension(str);
-					if (!imageList1.Images.Keys.Contains(str2))
+					string filePath = dirFileList[i].Trim();
+					string fileName = FileIO.ExtractFileName(filePath);
+					string extension = FileIO.ExtractExtension(filePath);
+					if (!imageList1.Images.Keys.Contains(extension))
 					{
 						// Doubled separators inside a path, but not a leading "\\" network prefix,
 						// are collapsed before the icon lookup.
-						if (str.Contains("\\\\") && !str.StartsWith("\\\\"))
+						if (filePath.Contains("\\\\") && !filePath.StartsWith("\\\\"))
 						{
-							imageList1.Images.Add(str2, Icon.ExtractAssociatedIcon(str.Replace("\\\\", "\\")));
+							imageList1.Images.Add(extension, Icon.ExtractAssociatedIcon(filePath.Replace("\\\\", "\\")));
 						}
 						else
 						{
-							imageList1.Images.Add(str2, IconExtractor.ExtractAssociatedIcon(str));
+							imageList1.Images.Add(extension, IconExtractor.ExtractAssociatedIcon(filePath));
 						}
 					}
-					ListViewItem listViewItem = new ListViewItem(str1, imageList1.Images.Keys.IndexOf(str2));
+					ListViewItem listViewItem = new ListViewItem(fileName, imageList1.Images.Keys.IndexOf(extension));
 					LV.Items.Add(listViewItem);
 				}
 			}
