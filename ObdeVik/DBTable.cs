@@ -17,9 +17,9 @@ namespace ObdeVik
 			Columns = new Dictionary<int, DBColumn>();
 			if (columnNames != null)
       {
-        foreach (var name2 in columnNames)
+        foreach (var columnName in columnNames)
         {
-          AddColumn(name2);
+          AddColumn(columnName);
         }
       }
 		}

@@ -33,10 +33,10 @@ namespace ObdeVik
             // Text starting with IgnoreChar skips validation, colour and restore.
             if (text.StartsWith(IgnoreChar.ToString())) return;
 
-            var g = (byte)key;
+            var keyByte = (byte)key;
             var ok = key >= rangeMin && key <= rangeMax;
             // A non-empty exclusion list rejects its characters inside the range as well.
-            if (!except.IsNullOrEmpty()) ok = ok && !except.Contains(g);
+            if (!except.IsNullOrEmpty()) ok = ok && !except.Contains(keyByte);
 
             con.ForeColor = ok ? Color.Black : Color.Red;
 

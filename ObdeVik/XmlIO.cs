@@ -229,13 +229,13 @@ namespace ObdeVik {
                 foreach (XmlNode c in node.ChildNodes) {
                     if (!ignoreNullValues || !string.IsNullOrEmpty(c.InnerText)) {
                         if (c.ChildNodes.Count > 0) {
-                            var ddd = c.ToChildDictionary(false);
-                            foreach (string k in ddd.Keys) {
+                            var childDic = c.ToChildDictionary(false);
+                            foreach (string k in childDic.Keys) {
                                 string name = string.IsNullOrEmpty(k) ? c.Name : c.Name + "/" + k;
                                 if (dic.ContainsKey(name))
-                                    dic[name] = dic[name] + "|" + ddd[k];  // merge into one dictionary index
+                                    dic[name] = dic[name] + "|" + childDic[k];  // merge into one dictionary index
                                 else
-                                    dic.Add(name, ddd[k]);
+                                    dic.Add(name, childDic[k]);
                             }
                         }
                         else {
