@@ -320,8 +320,7 @@ namespace ObdeVik {
             catch {
                 try {
                     XmlDocument xdoc = new XmlDocument();
-                    string c1 = content.AsBytes(Encoding.UTF8).AsString1252();
-                    xdoc.LoadXml(c1);
+                    xdoc.LoadXml(content.AsBytes(Encoding.UTF8).AsString1252());
                     return xdoc;
                 }
                 catch { }
