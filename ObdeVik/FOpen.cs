@@ -231,12 +231,10 @@ namespace ObdeVik
 			// With nothing selected, the filter applies to the root node, if one exists.
 			if (selectedNode == null)
 			{
-				TreeNode item = null;
 				if (!ExtCollection.IsNullOrEmpty(TV.Nodes))
 				{
-					item = TV.Nodes[0];
+					selectedNode = TV.Nodes[0];
 				}
-				selectedNode = item;
 			}
 			ShowSubfoldersForNode(selectedNode);
 		}
