@@ -410,7 +410,7 @@ namespace ObdeVik {
             if (node == null)
                 return;
             if (node.Name == name) {
-                Dictionary<string, string> dic2 = new Dictionary<string, string>();
+                Dictionary<string, string> row = new Dictionary<string, string>();
                 bool hasId = false;
                 int nodeId = 0;
                 if (node.Attributes != null)
@@ -421,17 +421,17 @@ namespace ObdeVik {
                             break;
                         }
                 foreach (XmlNode n in node.ChildNodes) {    // alle Kindelemente des gesuchten Elements einlesen
-                    if (dic2.ContainsKey(n.Name))
-                        dic2.Add(n.Name + dic2.Count.ToString(), n.InnerText);
+                    if (row.ContainsKey(n.Name))
+                        row.Add(n.Name + row.Count.ToString(), n.InnerText);
                     else
-                        dic2.Add(n.Name, n.InnerText);
+                        row.Add(n.Name, n.InnerText);
                 }
                 if (dic == null)
                     dic = new Dictionary<int, Dictionary<string, string>>();
                 if (hasId)
-                    dic.Add(nodeId, dic2);    // do not use TryAdd as it would change the order of the values in the list
+                    dic.Add(nodeId, row);    // do not use TryAdd as it would change the order of the values in the list
                 else
-                    dic.Add(dic.Count, dic2);    // do not use TryAdd as it would change the order of the values in the list
+                    dic.Add(dic.Count, row);    // do not use TryAdd as it would change the order of the values in the list
             }
             // The search keeps going into matched nodes too, so nested elements with the same name
             // give their own rows.
