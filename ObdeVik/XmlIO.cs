@@ -229,13 +229,13 @@ namespace ObdeVik {
                 foreach (XmlNode c in node.ChildNodes) {
                     if (!ignoreNullValues || !string.IsNullOrEmpty(c.InnerText)) {
                         if (c.ChildNodes.Count > 0) {
-                            var ddd = c.ToChildDictionary(false);
-                            foreach (string k in ddd.Keys) {
+                            var childDic = c.ToChildDictionary(false);
+                            foreach (string k in childDic.Keys) {
                                 string name = string.IsNullOrEmpty(k) ? c.Name : c.Name + "/" + k;
                                 if (dic.ContainsKey(name))
-                                    dic[name] = dic[name] + "|" + ddd[k];  // merge into one dictionary index
+                                    dic[name] = dic[name] + "|" + childDic[k];  // merge into one dictionary index
                                 else
-                                    dic.Add(name, ddd[k]);
+                                    dic.Add(name, childDic[k]);
                             }
                         }
                         else {
@@ -320,8 +320,7 @@ namespace ObdeVik {
             catch {
                 try {
                     XmlDocument xdoc = new XmlDocument();
-                    string c1 = content.AsBytes(Encoding.UTF8).AsString1252();
-                    xdoc.LoadXml(c1);
+                    xdoc.LoadXml(content.AsBytes(Encoding.UTF8).AsString1252());
                     return xdoc;
                 }
                 catch { }
@@ -411,7 +410,7 @@ namespace ObdeVik {
             if (node == null)
                 return;
             if (node.Name == name) {
-                Dictionary<string, string> dic2 = new Dictionary<string, string>();
+                Dictionary<string, string> row = new Dictionary<string, string>();
                 bool hasId = false;
                 int nodeId = 0;
                 if (node.Attributes != null)
@@ -422,17 +421,17 @@ namespace ObdeVik {
                             break;
                         }
                 foreach (XmlNode n in node.ChildNodes) {    // alle Kindelemente des gesuchten Elements einlesen
-                    if (dic2.ContainsKey(n.Name))
-                        dic2.Add(n.Name + dic2.Count.ToString(), n.InnerText);
+                    if (row.ContainsKey(n.Name))
+                        row.Add(n.Name + row.Count.ToString(), n.InnerText);
                     else
-                        dic2.Add(n.Name, n.InnerText);
+                        row.Add(n.Name, n.InnerText);
                 }
                 if (dic == null)
                     dic = new Dictionary<int, Dictionary<string, string>>();
                 if (hasId)
-                    dic.Add(nodeId, dic2);    // do not use TryAdd as it would change the order of the values in the list
+                    dic.Add(nodeId, row);    // do not use TryAdd as it would change the order of the values in the list
                 else
-                    dic.Add(dic.Count, dic2);    // do not use TryAdd as it would change the order of the values in the list
+                    dic.Add(dic.Count, row);    // do not use TryAdd as it would change the order of the values in the list
             }
             // The search keeps going into matched nodes too, so nested elements with the same name
             // give their own rows.
