@@ -1055,7 +1055,7 @@ namespace ObdeVik
                 values.SetValue("", (int)colOptions.digest);
                 values.SetValue("60", (int)colOptions.tlstimeout);
                 values.SetValue("true", (int)colOptions.usessl);
-                values.SetValue("100", 7);
+                values.SetValue("100", (int)colOptions.maxseries);
                 values.SetValue("false", (int)colOptions.usesocks);
                 values.SetValue("", (int)colOptions.user);
                 values.SetValue("false", (int)colOptions.usepemlogin);
