@@ -1030,7 +1030,7 @@ namespace ObdeVik
             // "true" when the application title does not contain "consumer", ignoring case, and
             // "false" otherwise. It selects port 5555 or 5556 and the logging default of several
             // graph rows.
-            string appname = (!FileIO.APP_ATTRIBUTE_TITLE.ToLower().Contains("consumer")).ToString().ToLower();
+            string isServiceTool = (!FileIO.APP_ATTRIBUTE_TITLE.ToLower().Contains("consumer")).ToString().ToLower();
             string[] values = new string[GetNumColumns(tableType)];
 
             if (tableType == tables.version)
@@ -1047,7 +1047,7 @@ namespace ObdeVik
             {
                 values.SetValue("0", (int)colOptions.id);
                 values.SetValue("192.168.168.168", (int)colOptions.smgwip);
-                if (appname == "true")
+                if (isServiceTool == "true")
                     values.SetValue("5555", (int)colOptions.smgwport);
                 else
                     values.SetValue("5556", (int)colOptions.smgwport);
@@ -1115,7 +1115,7 @@ namespace ObdeVik
                 values.SetValue("rat", (int)colGraph.skeyword);
                 values.SetValue("10000", (int)colGraph.smaxpoints);
                 values.SetValue("points + line", (int)colGraph.stype);
-                values.SetValue(appname, (int)colGraph.visible);
+                values.SetValue(isServiceTool, (int)colGraph.visible);
                 values.SetValue("audittime", (int)colGraph.xcolumn);
                 values.SetValue("message", (int)colGraph.ycolumn);
                 values.SetValue("1", (int)colGraph.yinterval);
@@ -1133,7 +1133,7 @@ namespace ObdeVik
                 values.SetValue("rat", (int)colGraph.skeyword);
                 values.SetValue("10000", (int)colGraph.smaxpoints);
                 values.SetValue("points + line", (int)colGraph.stype);
-                values.SetValue(appname, (int)colGraph.visible);
+                values.SetValue(isServiceTool, (int)colGraph.visible);
                 values.SetValue("audittime", (int)colGraph.xcolumn);
                 values.SetValue("message", (int)colGraph.ycolumn);
                 values.SetValue("10", (int)colGraph.yinterval);
@@ -1169,7 +1169,7 @@ namespace ObdeVik
                 values.SetValue("Meter.Push", (int)colGraph.skeyword);
                 values.SetValue("10000", (int)colGraph.smaxpoints);
                 values.SetValue("points", (int)colGraph.stype);
-                values.SetValue(appname, (int)colGraph.visible);
+                values.SetValue(isServiceTool, (int)colGraph.visible);
                 values.SetValue("audittime", (int)colGraph.xcolumn);
                 values.SetValue("level", (int)colGraph.ycolumn);
                 values.SetValue("1", (int)colGraph.yinterval);
