@@ -221,9 +221,7 @@ namespace ObdeVik
         /// </summary>
         public static string GetTableName(tables tableType)
         {
-            string name = "";
-            name = Enum.GetName(typeof(tables), tableType);
-            return name;
+            return Enum.GetName(typeof(tables), tableType);
         }
 
         /// <summary>
