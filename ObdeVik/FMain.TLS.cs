@@ -9,7 +9,7 @@ namespace ObdeVik
     {
       private FMain parent;
 
-      public TlsMgr(FMain _parent) : base((Form)_parent) 
+      public TlsMgr(FMain _parent) : base(_parent) 
       {
         this.parent               = _parent;
         // Client and server mode use the same envelope element names.
