@@ -78,8 +78,7 @@ namespace ObdeVik
                         // rssi/100 sets the position inside that band. For example, LTE with rssi
                         // -75 gives 3 + 1 - 0.75 = 3.25, and GPRS with rssi 20 gives 2.2. An
                         // unknown type with rssi 0 is plotted at 0.
-                        double _y = (RATfactor == 0 && rssi == 0) ? 0 : RATfactor + 1 + (double)rssi / 100;
-                        y = _y;
+                        y = (RATfactor == 0 && rssi == 0) ? 0 : RATfactor + 1 + (double)rssi / 100;
                         // sY keeps the raw rssi for display, while y holds the banded value.
                         sY = rssi.ToString();
                         sLegendText = "SSiN";
