@@ -250,7 +250,7 @@ namespace ObdeVik
         {
             double d;
             if (double.TryParse(s, out d))
-                v = (double)d;
+                v = d;
             else
                 v = 0;
         }
