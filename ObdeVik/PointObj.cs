@@ -153,24 +153,24 @@ namespace ObdeVik
                     // otherwise the series column is read with keyS. Y always comes from the Y
                     // column.
                     string series = idxY == idxS ? content : row.Field<string>(idxS);
-                    string k2 = idxY == idxS ? keyY : keyS;
-                    if (k2 == "all")
+                    string seriesKey = idxY == idxS ? keyY : keyS;
+                    if (seriesKey == "all")
                     {
-                        Dictionary<string, string> dic0 = content.ToDictionary();
-                        sY = dic0.Count > 0 ? dic0.GetValue(keyY) : content;
+                        Dictionary<string, string> dic = content.ToDictionary();
+                        sY = dic.Count > 0 ? dic.GetValue(keyY) : content;
                         sLegendText = series;
                         SetValueByType(sY, ref y, typeY);
                     }
                     else
                     {
-                        if (series.Contains(k2))
+                        if (series.Contains(seriesKey))
                         {
-                            Dictionary<string, string> dic1 = content.ToDictionary();
+                            Dictionary<string, string> dic = content.ToDictionary();
                             // If the content does not parse into a dictionary, the whole content
                             // becomes the value.
-                            if (dic1.Count > 0)
+                            if (dic.Count > 0)
                             {
-                                sY = dic1.GetValue(keyY);
+                                sY = dic.GetValue(keyY);
                             }
                             else
                             {
