@@ -49,12 +49,12 @@ namespace ObdeVik
             switch(pt)
             {
                 case PointType.keepAlive:
-                    if (row.Field<string>(3) == "System.Alive")
+                    if (row.Field<string>((int)colLog.eventid) == "System.Alive")
                     {
-                        id = row.Field<Int64>(0);
-                        timestamp = row.Field<string>(11);
-                        audittime = row.Field<string>(6);
-                        message = row.Field<string>(7);
+                        id = row.Field<Int64>((int)colLog.id);
+                        timestamp = row.Field<string>((int)colLog.timestamp);
+                        audittime = row.Field<string>((int)colLog.audittime);
+                        message = row.Field<string>((int)colLog.message);
 
                         x = audittime.AsDouble();
                         sX = audittime;
@@ -107,9 +107,9 @@ namespace ObdeVik
             if (isLog)
             {
                 // Only log rows fill timestamp, audittime and message, from fixed columns.
-                timestamp = row.Field<string>(11);
-                audittime = row.Field<string>(6);
-                message = row.Field<string>(7);
+                timestamp = row.Field<string>((int)colLog.timestamp);
+                audittime = row.Field<string>((int)colLog.audittime);
+                message = row.Field<string>((int)colLog.message);
                 
                 idxX = (int)SQLiteDatabase.GetColLog(colX);
                 idxY = (int)SQLiteDatabase.GetColLog(colY);
