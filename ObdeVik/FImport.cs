@@ -217,39 +217,39 @@ namespace ObdeVik
                  // and gets 3.
                  if (column.StartsWith("erstellt"))
                  {
-                     value = 6;
+                     value = (int)colLog.audittime;
                  }
                  else if (column.StartsWith("index"))
                  {
-                     value = 0;
+                     value = (int)colLog.id;
                  }
                  else if (column.StartsWith("schweregrad"))
                  {
-                     value = 2;
+                     value = (int)colLog.level;
                  }
                  else if (column.StartsWith("typ"))
                  {
-                     value = 3;
+                     value = (int)colLog.eventid;
                  }
                  else if (column.StartsWith("subjekt"))
                  {
-                     value = 4;
+                     value = (int)colLog.subject;
                  }
                  else if (column.StartsWith("beschreibung"))
                  {
-                     value = 9;
+                     value = (int)colLog.description;
                  }
                  else if (column.StartsWith("benutzer"))
                  {
-                     value = 5;
+                     value = (int)colLog.user;
                  }
                  else if (column.StartsWith("meldung"))
                  {
-                        value = 7;
+                        value = (int)colLog.message;
                  }
                  else if (column.StartsWith("signatur"))
                  {
-                        value = 10;
+                        value = (int)colLog.signature;
                  }
                  else if (logCols.Contains( column ) )
                  {
@@ -313,7 +313,7 @@ namespace ObdeVik
                     // Cleared for each row so that columns missing from this line stay null
                     // instead of keeping the previous row's values.
                     Array.Clear( log, 0, log.Length );
-                    log[1] = "import";
+                    log[(int)colLog.source] = "import";
                     int key = 0;
                     // using mapping
                     int value = 0;
@@ -329,9 +329,9 @@ namespace ObdeVik
                         key++;
                     }
                     // Fix timestamp
-                    log[11] = ExtString.IsoDateStringToLong(log[6]).ToString();
+                    log[(int)colLog.timestamp] = ExtString.IsoDateStringToLong(log[(int)colLog.audittime]).ToString();
                     // Translate proper type to variables returned by RENVOVEL...
-                    string t = log[2];
+                    string t = log[(int)colLog.level];
                     // The German severity names must match exactly, including case. Any other
                     // value, English ones included, is kept unchanged.
                     if ( t == "Information" )
@@ -354,7 +354,7 @@ namespace ObdeVik
                     {
                         t = "fatal";
                     }
-                    log[2] = t;
+                    log[(int)colLog.level] = t;
                 }
                 // Fill in received data
                 dbtarget.AddTableRow( tables.log, "import", log );
