@@ -324,13 +324,13 @@ namespace ObdeVik
                 string s = string.IsNullOrEmpty(fixedName) ? po.sLegendText : fixedName;
                 if (!uniquestrings.Contains(s + " points"))
                 {
-                    string s1 = s + " points";
-                    uniquestrings.Add(s1);
-                    chart.CreateSeries(s1, SeriesChartType.Point, ChartValueType.DateTime, MarkerStyle.Square, listColors[uniquestrings.IndexOf(s1)]);
+                    string pointsName = s + " points";
+                    uniquestrings.Add(pointsName);
+                    chart.CreateSeries(pointsName, SeriesChartType.Point, ChartValueType.DateTime, MarkerStyle.Square, listColors[uniquestrings.IndexOf(pointsName)]);
 
-                    string s2 = s + " line";
-                    uniquestrings.Add(s2);
-                    chart.CreateSeries(s2, SeriesChartType.Line, ChartValueType.DateTime, MarkerStyle.None, listColors[uniquestrings.IndexOf(s2)]);
+                    string lineName = s + " line";
+                    uniquestrings.Add(lineName);
+                    chart.CreateSeries(lineName, SeriesChartType.Line, ChartValueType.DateTime, MarkerStyle.None, listColors[uniquestrings.IndexOf(lineName)]);
                 }
             }
 
