@@ -283,8 +283,7 @@ namespace ObdeVik
             dbtarget.BeginTransaction();
             foreach ( long i in res.Keys )
             {
-                string[] tmp = res[i];
-                dbtarget.AddTableRow( type, additionalName, tmp );
+                dbtarget.AddTableRow( type, additionalName, res[i] );
             }
             dbtarget.EndTransaction();
         }
