@@ -49,12 +49,12 @@ namespace ObdeVik
             switch(pt)
             {
                 case PointType.keepAlive:
-                    if (row.Field<string>(3) == "System.Alive")
+                    if (row.Field<string>((int)colLog.eventid) == "System.Alive")
                     {
-                        id = row.Field<Int64>(0);
-                        timestamp = row.Field<string>(11);
-                        audittime = row.Field<string>(6);
-                        message = row.Field<string>(7);
+                        id = row.Field<Int64>((int)colLog.id);
+                        timestamp = row.Field<string>((int)colLog.timestamp);
+                        audittime = row.Field<string>((int)colLog.audittime);
+                        message = row.Field<string>((int)colLog.message);
 
                         x = audittime.AsDouble();
                         sX = audittime;
@@ -78,8 +78,7 @@ namespace ObdeVik
                         // rssi/100 sets the position inside that band. For example, LTE with rssi
                         // -75 gives 3 + 1 - 0.75 = 3.25, and GPRS with rssi 20 gives 2.2. An
                         // unknown type with rssi 0 is plotted at 0.
-                        double _y = (RATfactor == 0 && rssi == 0) ? 0 : RATfactor + 1 + (double)rssi / 100;
-                        y = _y;
+                        y = (RATfactor == 0 && rssi == 0) ? 0 : RATfactor + 1 + (double)rssi / 100;
                         // sY keeps the raw rssi for display, while y holds the banded value.
                         sY = rssi.ToString();
                         sLegendText = "SSiN";
@@ -108,9 +107,9 @@ namespace ObdeVik
             if (isLog)
             {
                 // Only log rows fill timestamp, audittime and message, from fixed columns.
-                timestamp = row.Field<string>(11);
-                audittime = row.Field<string>(6);
-                message = row.Field<string>(7);
+                timestamp = row.Field<string>((int)colLog.timestamp);
+                audittime = row.Field<string>((int)colLog.audittime);
+                message = row.Field<string>((int)colLog.message);
                 
                 idxX = (int)SQLiteDatabase.GetColLog(colX);
                 idxY = (int)SQLiteDatabase.GetColLog(colY);
@@ -154,24 +153,24 @@ namespace ObdeVik
                     // otherwise the series column is read with keyS. Y always comes from the Y
                     // column.
                     string series = idxY == idxS ? content : row.Field<string>(idxS);
-                    string k2 = idxY == idxS ? keyY : keyS;
-                    if (k2 == "all")
+                    string seriesKey = idxY == idxS ? keyY : keyS;
+                    if (seriesKey == "all")
                     {
-                        Dictionary<string, string> dic0 = content.ToDictionary();
-                        sY = dic0.Count > 0 ? dic0.GetValue(keyY) : content;
+                        Dictionary<string, string> dic = content.ToDictionary();
+                        sY = dic.Count > 0 ? dic.GetValue(keyY) : content;
                         sLegendText = series;
                         SetValueByType(sY, ref y, typeY);
                     }
                     else
                     {
-                        if (series.Contains(k2))
+                        if (series.Contains(seriesKey))
                         {
-                            Dictionary<string, string> dic1 = content.ToDictionary();
+                            Dictionary<string, string> dic = content.ToDictionary();
                             // If the content does not parse into a dictionary, the whole content
                             // becomes the value.
-                            if (dic1.Count > 0)
+                            if (dic.Count > 0)
                             {
-                                sY = dic1.GetValue(keyY);
+                                sY = dic.GetValue(keyY);
                             }
                             else
                             {
@@ -251,7 +250,7 @@ namespace ObdeVik
         {
             double d;
             if (double.TryParse(s, out d))
-                v = (double)d;
+                v = d;
             else
                 v = 0;
         }

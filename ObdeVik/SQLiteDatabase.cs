@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.Data.SQLite;
-using System.Text;
 
 namespace ObdeVik
 {
@@ -222,9 +221,7 @@ namespace ObdeVik
         /// </summary>
         public static string GetTableName(tables tableType)
         {
-            string name = "";
-            name = Enum.GetName(typeof(tables), tableType);
-            return name;
+            return Enum.GetName(typeof(tables), tableType);
         }
 
         /// <summary>
@@ -1031,7 +1028,7 @@ namespace ObdeVik
             // "true" when the application title does not contain "consumer", ignoring case, and
             // "false" otherwise. It selects port 5555 or 5556 and the logging default of several
             // graph rows.
-            string appname = (!FileIO.APP_ATTRIBUTE_TITLE.ToLower().Contains("consumer")).ToString().ToLower();
+            string isServiceTool = (!FileIO.APP_ATTRIBUTE_TITLE.ToLower().Contains("consumer")).ToString().ToLower();
             string[] values = new string[GetNumColumns(tableType)];
 
             if (tableType == tables.version)
@@ -1048,7 +1045,7 @@ namespace ObdeVik
             {
                 values.SetValue("0", (int)colOptions.id);
                 values.SetValue("192.168.168.168", (int)colOptions.smgwip);
-                if (appname == "true")
+                if (isServiceTool == "true")
                     values.SetValue("5555", (int)colOptions.smgwport);
                 else
                     values.SetValue("5556", (int)colOptions.smgwport);
@@ -1056,7 +1053,7 @@ namespace ObdeVik
                 values.SetValue("", (int)colOptions.digest);
                 values.SetValue("60", (int)colOptions.tlstimeout);
                 values.SetValue("true", (int)colOptions.usessl);
-                values.SetValue("100", 7);
+                values.SetValue("100", (int)colOptions.maxseries);
                 values.SetValue("false", (int)colOptions.usesocks);
                 values.SetValue("", (int)colOptions.user);
                 values.SetValue("false", (int)colOptions.usepemlogin);
@@ -1116,7 +1113,7 @@ namespace ObdeVik
                 values.SetValue("rat", (int)colGraph.skeyword);
                 values.SetValue("10000", (int)colGraph.smaxpoints);
                 values.SetValue("points + line", (int)colGraph.stype);
-                values.SetValue(appname, (int)colGraph.visible);
+                values.SetValue(isServiceTool, (int)colGraph.visible);
                 values.SetValue("audittime", (int)colGraph.xcolumn);
                 values.SetValue("message", (int)colGraph.ycolumn);
                 values.SetValue("1", (int)colGraph.yinterval);
@@ -1134,7 +1131,7 @@ namespace ObdeVik
                 values.SetValue("rat", (int)colGraph.skeyword);
                 values.SetValue("10000", (int)colGraph.smaxpoints);
                 values.SetValue("points + line", (int)colGraph.stype);
-                values.SetValue(appname, (int)colGraph.visible);
+                values.SetValue(isServiceTool, (int)colGraph.visible);
                 values.SetValue("audittime", (int)colGraph.xcolumn);
                 values.SetValue("message", (int)colGraph.ycolumn);
                 values.SetValue("10", (int)colGraph.yinterval);
@@ -1170,7 +1167,7 @@ namespace ObdeVik
                 values.SetValue("Meter.Push", (int)colGraph.skeyword);
                 values.SetValue("10000", (int)colGraph.smaxpoints);
                 values.SetValue("points", (int)colGraph.stype);
-                values.SetValue(appname, (int)colGraph.visible);
+                values.SetValue(isServiceTool, (int)colGraph.visible);
                 values.SetValue("audittime", (int)colGraph.xcolumn);
                 values.SetValue("level", (int)colGraph.ycolumn);
                 values.SetValue("1", (int)colGraph.yinterval);
