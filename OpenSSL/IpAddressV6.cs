@@ -9,10 +9,10 @@ namespace OpenSSL
 
 		unsafe public IpAddressV6()
 		{
-			sockaddr_in6* po3 = (sockaddr_in6*)Module1.@new((uint)28);
+			sockaddr_in6* po3 = (sockaddr_in6*)NativeMemory.@new((uint)28);
 			this.m_addr = po3;
 			// Zeroes the whole buffer so fields never set later read as zero.
-			Module1.memset(this.m_addr, 0, (uint)28);
+			NativeMemory.memset(this.m_addr, 0, (uint)28);
 		}
 
 		 ~IpAddressV6()
@@ -27,7 +27,7 @@ namespace OpenSSL
 
 		private unsafe void FreeNative()
 		{
-			Module1.delete(this.m_addr, (uint)28);
+			NativeMemory.delete(this.m_addr, (uint)28);
 			// Cleared so a second Dispose frees nothing (freeing null is a no-op).
 			this.m_addr = null;
 		}

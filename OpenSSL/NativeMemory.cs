@@ -13,7 +13,7 @@ namespace OpenSSL
 		public uint sin6_scope_id;
 	}
 
-	public static unsafe class Module1
+	public static unsafe class NativeMemory
 	{
 		public static void* @new(uint size)
 		{
