@@ -9,8 +9,7 @@ namespace OpenSSL
 
 		unsafe public IpAddressV6()
 		{
-			sockaddr_in6* po3 = (sockaddr_in6*)NativeMemory.@new((uint)28);
-			this.m_addr = po3;
+			this.m_addr = (sockaddr_in6*)NativeMemory.@new((uint)28);
 			// Zeroes the whole buffer so fields never set later read as zero.
 			NativeMemory.memset(this.m_addr, 0, (uint)28);
 		}
