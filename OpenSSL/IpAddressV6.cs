@@ -9,9 +9,9 @@ namespace OpenSSL
 
 		unsafe public IpAddressV6()
 		{
-			this.m_addr = (sockaddr_in6*)NativeMemory.@new((uint)28);
+			this.m_addr = (sockaddr_in6*)NativeMemory.@new((uint)sizeof(sockaddr_in6));
 			// Zeroes the whole buffer so fields never set later read as zero.
-			NativeMemory.memset(this.m_addr, 0, (uint)28);
+			NativeMemory.memset(this.m_addr, 0, (uint)sizeof(sockaddr_in6));
 		}
 
 		 ~IpAddressV6()
@@ -26,7 +26,7 @@ namespace OpenSSL
 
 		private unsafe void FreeNative()
 		{
-			NativeMemory.delete(this.m_addr, (uint)28);
+			NativeMemory.delete(this.m_addr, (uint)sizeof(sockaddr_in6));
 			// Cleared so a second Dispose frees nothing (freeing null is a no-op).
 			this.m_addr = null;
 		}
