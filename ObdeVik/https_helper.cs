@@ -4,9 +4,6 @@ using System.Windows.Forms;
 
 namespace ObdeVik
 {
-    // 🀆🀆🀆🀆🀆🀆🀆 BC_Helper.cs 🀆🀆🀆🀆🀆🀆🀆
-    #region BC_Helper
-
     public class BC_Helper
     {
         public static Org.BouncyCastle.X509.X509Certificate CertificateFromPemFile(string file)
@@ -63,10 +60,6 @@ namespace ObdeVik
         }
     }
 
-    #endregion
-
-    // 🀆🀆🀆🀆🀆🀆🀆 Authentication.cs 🀆🀆🀆🀆🀆🀆🀆
-    #region  Authentication
     // https://tools.ietf.org/html/rfc7616
 
     internal class Authentication
@@ -187,11 +180,6 @@ namespace ObdeVik
             }
         }
     }
-
-    #endregion
-
-    // 🀆🀆🀆🀆🀆🀆🀆 Http.cs 🀆🀆🀆🀆🀆🀆🀆
-    #region Http
 
     public class HttpResponse : HttpBase
     {
@@ -636,11 +624,6 @@ namespace ObdeVik
         }
     }
 
-    #endregion
-
-    // 🀆🀆🀆🀆🀆🀆🀆 Debugger.cs 🀆🀆🀆🀆🀆🀆🀆
-    #region Debugger
-
     public partial class FDebugger : Form
     {
         public FDebugger()
@@ -692,10 +675,6 @@ namespace ObdeVik
         #endregion
     }
 
-    #endregion
-
-    // 🀆🀆🀆🀆🀆🀆🀆 FormLogin.cs 🀆🀆🀆🀆🀆🀆🀆
-    #region FormCredentials
     public partial class FormCredentials : Form
     {
         public FormCredentials()
@@ -706,5 +685,4 @@ namespace ObdeVik
         public string User { get { return TextBoxUser.Text; } }
         public string Password { get { return TextBoxPassword.Text; } }
     }
-    #endregion
 }
