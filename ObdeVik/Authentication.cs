@@ -14,13 +14,13 @@ namespace ObdeVik
             int index = header.IndexOf("Digest");
             if (index > 0)
             {
-                string del = header.Substring(index);
-                int c = del.IndexOf("\r\nContent");
+                string challenge = header.Substring(index);
+                int c = challenge.IndexOf("\r\nContent");
                 if (c != -1)
                 {
-                    del = del.Substring(0, c);
+                    challenge = challenge.Substring(0, c);
                 }
-                StartAuthentication(del);
+                StartAuthentication(challenge);
             }
         }
 
@@ -76,28 +76,28 @@ namespace ObdeVik
         public void CreateResponseAuthHeader(string uri, string user, string password)
         {
             // Without an algorithm parameter the challenge means MD5 (RFC 7616).
-            string echo = "md5";
-            if (!parsedRequestAuthHeader.ContainsKey("algorithm") || parsedRequestAuthHeader.TryGetValue("algorithm", out echo))
+            string algorithm = "md5";
+            if (!parsedRequestAuthHeader.ContainsKey("algorithm") || parsedRequestAuthHeader.TryGetValue("algorithm", out algorithm))
             {
                 if (authMethod == "Digest")
                 {
-                    System.Security.Cryptography.HashAlgorithm A1 = null;
-                    echo = echo.ToLower();
-                    if (echo == "md5") { A1 = new System.Security.Cryptography.MD5CryptoServiceProvider(); }
-                    else if (echo == "sha256" || echo == "sha-256") { A1 = new System.Security.Cryptography.SHA256CryptoServiceProvider(); }
+                    System.Security.Cryptography.HashAlgorithm hash = null;
+                    algorithm = algorithm.ToLower();
+                    if (algorithm == "md5") { hash = new System.Security.Cryptography.MD5CryptoServiceProvider(); }
+                    else if (algorithm == "sha256" || algorithm == "sha-256") { hash = new System.Security.Cryptography.SHA256CryptoServiceProvider(); }
                     else { return; }
 
                     string realm = "";
                     if (parsedRequestAuthHeader.TryGetValue("realm", out realm))
                     {
-                        string ha1 = System.BitConverter.ToString(A1.ComputeHash(System.Text.Encoding.ASCII.GetBytes(user + ":" + realm + ":" + password))).Replace("-", "").ToLower();
+                        string ha1 = System.BitConverter.ToString(hash.ComputeHash(System.Text.Encoding.ASCII.GetBytes(user + ":" + realm + ":" + password))).Replace("-", "").ToLower();
 
                         string[] parsedUri = uri.Split(' ');
                         if (parsedUri.Length == 2)
                         {
                             string method = parsedUri[0];
                             string reqUri = parsedUri[1];
-                            string ha2 = System.BitConverter.ToString(A1.ComputeHash(System.Text.Encoding.ASCII.GetBytes(method + ":" + reqUri))).Replace("-", "").ToLower();
+                            string ha2 = System.BitConverter.ToString(hash.ComputeHash(System.Text.Encoding.ASCII.GetBytes(method + ":" + reqUri))).Replace("-", "").ToLower();
 
                             string nonce = "";
                             if (parsedRequestAuthHeader.TryGetValue("nonce", out nonce))
@@ -110,7 +110,7 @@ namespace ObdeVik
                                 snc = tnc.ToString("x8");
                                 string hexcnonce = System.BitConverter.ToString(cnonce).Replace("-", "").ToLower();
                                 string qop = "auth";
-                                string responsedigest = System.BitConverter.ToString(A1.ComputeHash(System.Text.Encoding.ASCII.GetBytes(ha1 + ":" + nonce + ":" + snc + ":" + hexcnonce + ":" + qop + ":" + ha2))).Replace("-", "").ToLower();
+                                string responsedigest = System.BitConverter.ToString(hash.ComputeHash(System.Text.Encoding.ASCII.GetBytes(ha1 + ":" + nonce + ":" + snc + ":" + hexcnonce + ":" + qop + ":" + ha2))).Replace("-", "").ToLower();
 
                                 ResponseAuthValue = authMethod + " username=\"" + user + "\",realm=\"" + realm + "\",nonce=\"" + nonce + "\",uri=\"" + reqUri + "\",qop=\"" + qop + "\",nc=" + snc + ",cnonce=\"" + hexcnonce + "\",response=\"" + responsedigest + "\"";
                             }
