@@ -50,10 +50,10 @@ namespace ObdeVik
             byte[] loc_cert_sign = CertificateFromPemFile(sigPem).GetEncoded();
             byte[] loc_priv_encr = FileIO.ReadAsString1252(encKey).Base64FromPem().Base64ToBytes();
             string loc_verif_result = "";
-            byte[] _cypher = cms.Decrypt(_in, loc_cert_encr, loc_priv_encr, loc_cert_sign, ref loc_verif_result);
-            if (_cypher != null)
+            byte[] _plain = cms.Decrypt(_in, loc_cert_encr, loc_priv_encr, loc_cert_sign, ref loc_verif_result);
+            if (_plain != null)
             {
-                _out = _cypher.AsString1252();
+                _out = _plain.AsString1252();
                 return true;
             }
             return false;
