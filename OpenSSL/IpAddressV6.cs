@@ -9,10 +9,9 @@ namespace OpenSSL
 
 		unsafe public IpAddressV6()
 		{
-			sockaddr_in6* po3 = (sockaddr_in6*)Module1.@new((uint)28);
-			this.m_addr = po3;
+			this.m_addr = (sockaddr_in6*)NativeMemory.@new((uint)sizeof(sockaddr_in6));
 			// Zeroes the whole buffer so fields never set later read as zero.
-			Module1.memset(this.m_addr, 0, (uint)28);
+			NativeMemory.memset(this.m_addr, 0, (uint)sizeof(sockaddr_in6));
 		}
 
 		 ~IpAddressV6()
@@ -27,7 +26,7 @@ namespace OpenSSL
 
 		private unsafe void FreeNative()
 		{
-			Module1.delete(this.m_addr, (uint)28);
+			NativeMemory.delete(this.m_addr, (uint)sizeof(sockaddr_in6));
 			// Cleared so a second Dispose frees nothing (freeing null is a no-op).
 			this.m_addr = null;
 		}
